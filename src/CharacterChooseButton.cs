@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class CharacterChooseButton : MonoBehaviour
+{
+
+    /// <summary>
+    /// Clicking this button does nothing.
+    /// </summary>
+    void OnClick()
+    {
+    }
+}

@@ -1,0 +1,19 @@
+using UnityEngine;
+
+/// <summary>
+/// Shows the stored high score every frame.
+/// </summary>
+public class HighScoreValueLabel : MonoBehaviour {
+	
+	private UILabel _label;
+	
+	// Use this for initialization
+	void Start () {
+		_label = (transform.GetComponent(typeof(UILabel)) as UILabel);
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		_label.text = UserManager.GetInstance().GetHighScore().ToString();
+	}
+}

@@ -1,0 +1,18 @@
+/*
+ * Closes the booster purchase window with a click sound when the button is pressed.
+ */
+using UnityEngine;
+
+public class JMBuyBoosterCloseButton : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	void OnClick() {
+		MusicManager.GetInstance().PlayButtonClickSound();
+		
+		MessageWindow.GetInstance().CloseBuyBoosterWindow();
+	}
+}

@@ -1,0 +1,18 @@
+/*
+ * Closes the Christmas purchase window with a click sound when the button is pressed.
+ */
+using UnityEngine;
+
+public class JMChristmasPurchaseCloseButton : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	void OnClick() {
+		MusicManager.GetInstance().PlayButtonClickSound();
+		
+		MessageWindow.GetInstance().CloseChristmasPurchaseWindow();
+	}
+}

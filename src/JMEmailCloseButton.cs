@@ -1,0 +1,18 @@
+/*
+ * Closes the email window with a click sound when the button is pressed.
+ */
+using UnityEngine;
+
+public class JMEmailCloseButton : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	void OnClick() {
+        MusicManager.GetInstance().PlayButtonClickSound();
+
+        MessageWindow.GetInstance().CloseEmailWindow();
+	}
+}

@@ -1,0 +1,17 @@
+/*
+ * Opens the first purchase window with a click sound when the button is pressed.
+ */
+using UnityEngine;
+
+public class JMFirstPurchaseButton : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+		
+	}
+	
+	void OnClick() {
+		MusicManager.GetInstance().PlayButtonClickSound();
+		MessageWindow.GetInstance().ShowFirstPurchaseWindow();
+	}
+}

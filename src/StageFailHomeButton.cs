@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class StageFailHomeButton : MonoBehaviour {
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+	
+	void OnClick()
+	{
+		MusicManager.GetInstance().PlayButtonClickSound();
+		GameEngine.GetInstance().GameDestroy();
+		MessageWindow.GetInstance().StageFailedClose();
+		UIManager.GetInstance().ShowView(1);
+	}
+}
