@@ -57,6 +57,14 @@ public class GameCenterConnection : MonoBehaviour {
     
 	public void ReportScore(string leaderboardId, long score)
 	{
+		if(Social.localUser.authenticated){
+			Social.ReportScore(score, leaderboardId, HandleScoreReported);
+		}else{
+			// Kept for the retry once signed in.
+			_leaderBoardID = leaderboardId;
+			_score = score;
+			Social.localUser.Authenticate(HandleAuthenticatedReportScore);
+		}
 	}
 
 	void HandleAuthenticatedReportScore(bool success){
@@ -77,6 +85,11 @@ public class GameCenterConnection : MonoBehaviour {
 
 	public void ShowLeaderboard()
 	{
+		if(Social.localUser.authenticated){
+			Social.ShowLeaderboardUI();
+		}else{
+			Social.localUser.Authenticate(HandleAuthenticatedShowLeaderboard);
+		}
 	}
 	
 

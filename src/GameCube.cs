@@ -121,6 +121,8 @@ public partial class GameCube : MonoBehaviour
     UILabel _trappedLabel;
     public const int TRAPPED_TYPE_1 = 1;
     public const int TRAPPED_TYPE_IN_MUD = 2;
+    public const int RECUSE_TYPE_BLANK = TRAPPED_TYPE_1;
+    public const int RECUSE_TYPE_MUD = TRAPPED_TYPE_IN_MUD;
     UILabel testLabel;
     bool testCube = false;
 

@@ -1066,11 +1066,11 @@ public partial class GameEngine : MonoBehaviour
 	/// </summary>
 	public void NotifyEggGrowedAt (int xCo, int yCo, GameObject cube, int lastX, int lastY)
 	{
-		if (lastX < 0 || lastX > row) {
+		if (lastX < 0 || lastX >= row) {
 			lastX = xCo;
 			lastY = yCo;
 		}
-		if (lastY < 0 || lastY > colum ) {
+		if (lastY < 0 || lastY >= colum ) {
 			lastX = xCo;
 			lastY = yCo;
 		}

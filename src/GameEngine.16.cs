@@ -15,15 +15,15 @@ public partial class GameEngine : MonoBehaviour
 {
 	public void NotifyCubeChangeToMushroom(int xCo, int yCo, GameObject cube)
 	{
-		// Rejects negative coordinates and coordinates above row or colum; the cube must carry a
+		// Rejects coordinates outside the board; the cube must carry a
 		// GameCube component, and its current type is copied into _data before the type change is
 		// broadcast.
-		if (xCo < 0 || xCo > row)
+		if (xCo < 0 || xCo >= row)
 		{
 			return;
 		}
 		
-		if (yCo < 0 || yCo > colum)
+		if (yCo < 0 || yCo >= colum)
 		{
 			return;
 		}
@@ -44,13 +44,13 @@ public partial class GameEngine : MonoBehaviour
 	{
 		// An out-of-range lastX or lastY replaces both with the cube's own cell, so the layer wear
 		// and wall checks fall back to where the cube sits now.
-		if (lastX < 0 || lastX > row)
+		if (lastX < 0 || lastX >= row)
 		{
 			lastX = xCo;
 			lastY = yCo;
 		}
 
-		if (lastY < 0 || lastY > colum)
+		if (lastY < 0 || lastY >= colum)
 		{
 			lastX = xCo;
 			lastY = yCo;
@@ -88,12 +88,12 @@ public partial class GameEngine : MonoBehaviour
 
 	public void NotifyBorderDestroyedBottom(int xCo, int yCo)
 	{
-		if (xCo < 0 || xCo > row)
+		if (xCo < 0 || xCo >= row)
 		{
 			return;
 		}
 		
-		if (yCo < 0 || yCo > colum)
+		if (yCo < 0 || yCo >= colum)
 		{
 			return;
 		}
@@ -155,12 +155,12 @@ public partial class GameEngine : MonoBehaviour
 	
 	public void NotifyBorderDestroyedRight(int xCo, int yCo)
 	{
-		if (xCo < 0 || xCo > row)
+		if (xCo < 0 || xCo >= row)
 		{
 			return;
 		}
 		
-		if (yCo < 0 || yCo > colum)
+		if (yCo < 0 || yCo >= colum)
 		{
 			return;
 		}
@@ -394,13 +394,13 @@ public partial class GameEngine : MonoBehaviour
 
 		// Uses the same fallback as the power-cube path: an invalid lastX or lastY sends the layer
 		// and wall effects to the cube's own cell.
-		if (lastX < 0 || lastX > row)
+		if (lastX < 0 || lastX >= row)
 		{
 			lastX = xCo;
 			lastY = yCo;
 		}
 		
-		if (lastY < 0 || lastY > colum)
+		if (lastY < 0 || lastY >= colum)
 		{
 			lastX = xCo;
 			lastY = yCo;

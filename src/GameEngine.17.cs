@@ -1,6 +1,3 @@
-using com.cyvilin.candycrush.gameboard;
-using com.cyvilin.candycrush.popup;
-using com.cyvilin.candycrush.popup.missonwin;
 using UnityEngine;
 
 public partial class GameEngine : MonoBehaviour

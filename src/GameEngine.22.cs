@@ -1,5 +1,4 @@
 using UnityEngine;
-using Uniblockpuzzle.Sound;
 
 public partial class GameEngine : MonoBehaviour
 {

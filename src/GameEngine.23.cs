@@ -1043,6 +1043,7 @@ public partial class GameEngine : MonoBehaviour {
 			return;
 
 		if (outputLogBufferString.Length > OUTPUT_LOG_BUFFER_LEN) {
+			outputLogBufferString += s + "\n";
 			logResultWriter = this.logResultFileInfo.AppendText ();
 			logResultWriter.WriteLine (outputLogBufferString);
 			logResultWriter.Close ();

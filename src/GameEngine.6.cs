@@ -33,8 +33,8 @@ public partial class GameEngine : MonoBehaviour
                 // being destroyed are skipped.
                 if ( IsTheSameType(cubeScript.GetCubeType(),_5PowerCubeType)
                     && !cubeScript.IsPowerSuperBomb() 
-                    && tCOY >= _currentWindowStartRow
-                    && tCOY < _currentWindowStartRow + 9
+                    && tCOX >= _currentWindowStartRow
+                    && tCOX < _currentWindowStartRow + 9
 					&& !cubeScript.IsDestroying())
                 {
                     SuperPowerPieceFlyFromTo1(_5PowerX, _5PowerY, tCOX, tCOY, cubeScript);

@@ -147,13 +147,11 @@ public partial class GameEngine : MonoBehaviour {
 	}
 
 	public bool IsEmptyCube( int xCo, int yCo ) {
-		// These bounds use > instead of >=, so xCo == row or yCo == colum passes through to the
-		// wall and cube checks with an index one past the board.
-		if( xCo<0 || xCo>row )
+		if( xCo<0 || xCo >= row )
 		{
 			return false;
 		}
-		if( yCo<0 || yCo>colum )
+		if( yCo<0 || yCo >= colum )
 		{
 			return false;
 		}

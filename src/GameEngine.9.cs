@@ -248,7 +248,7 @@ public partial class GameEngine : MonoBehaviour {
 	public void ShowVictoryParticle() {
 		// One existing "vParticle" child means the effect is already up, so repeated calls add
 		// nothing.
-		if(_gameParticleObjs.transform.Find("vParticle") != null){
+		if(GameView.GetInstance().transform.Find("vParticle") != null){
 			return;	
 		}
 		// beautify the particle effect when open the dialog box

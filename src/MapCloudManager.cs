@@ -58,7 +58,7 @@ public class MapCloudManager : MonoBehaviour
 			newObj.name = "cloud" + cloudCount.ToString("00");
 			newObj.transform.localPosition = new Vector3(0, curPos, 0);
 			newObj.transform.localScale = new Vector3(scale, scale, 1);
-			_sprite = cloudBaseObj.GetComponent(typeof(UISprite)) as UISprite;
+			_sprite = newObj.GetComponent(typeof(UISprite)) as UISprite;
 			_sprite.alpha = alpha;
 		}
 	}

@@ -1,6 +1,7 @@
 /*
  * Restore button that plays the click sound and, while an earlier purchase is still being
- * processed, shows a warning asking the player to wait and stops there.
+ * processed, shows a warning asking the player to wait and stops there; otherwise asks the store
+ * through IAPConnection to restore the purchases.
  */
 using UnityEngine;
 
@@ -23,5 +24,6 @@ public class RestoreButton : MonoBehaviour {
 			MessageWindow.GetInstance().ShowWarning("正在处理上一次购买请求，请稍候！");
 			return;
 		}
+		IAPConnection.GetInstance().RestorePurchases();
 	}
 }

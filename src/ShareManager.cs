@@ -155,8 +155,17 @@ public class ShareManager : MonoBehaviour {
         return _instance;
     }
 
+    /// <summary>
+    /// Once a day the share refills the lives; the next share waits for the next day.
+    /// </summary>
     public void ShareDailyLife()
     {
+        if (isShareReady)
+        {
+            LifeManager.GetInstance().RefillLives();
+            MessageWindow.GetInstance().ShowWarning(MessageWindow.MESSAGE_LIFE_REFILLED);
+            UpdateShareTime();
+        }
     }
 	
 	// Update is called once per frame

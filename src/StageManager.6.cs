@@ -1887,5 +1887,368 @@ public partial class StageManager
         }
         return _stageDataPao[x, y] == (int)SymbolMaker.SYMBOL_FRAME_MUD.MUD_2;
     }
+    public bool BackgroundFramePao3(int x, int y)
+    {
+        if (x < 0 || x >= row)
+        {
+            return false;
+        }
+        if (y < 0 || y >= colum)
+        {
+            return false;
+        }
+        return _stageDataPao[x, y] == (int)SymbolMaker.SYMBOL_FRAME_MUD.MUD_3;
+    }
+    public void SetBackgroundFramePao2(int x, int y)
+    {
+        if (x < 0 || x >= row)
+        {
+            return;
+        }
+        if (y < 0 || y >= colum)
+        {
+            return;
+        }
+        _stageDataPao[x, y] = (int)SymbolMaker.SYMBOL_FRAME_MUD.MUD_2;
+    }
+    public bool BackgroundFramePao4(int x, int y)
+    {
+        if (x < 0 || x >= row)
+        {
+            return false;
+        }
+        if (y < 0 || y >= colum)
+        {
+            return false;
+        }
+        return _stageDataPao[x, y] == (int)SymbolMaker.SYMBOL_FRAME_MUD.MUD_4;
+    }
+    public void SetBackgroundFramePao3(int x, int y)
+    {
+        if (x < 0 || x >= row)
+        {
+            return;
+        }
+        if (y < 0 || y >= colum)
+        {
+            return;
+        }
+        _stageDataPao[x, y] = (int)SymbolMaker.SYMBOL_FRAME_MUD.MUD_3;
+    }
+    public void SetBackgroundFramePao4(int x, int y)
+    {
+        if (x < 0 || x >= row)
+        {
+            return;
+        }
+        if (y < 0 || y >= colum)
+        {
+            return;
+        }
+        _stageDataPao[x, y] = (int)SymbolMaker.SYMBOL_FRAME_MUD.MUD_4;
+    }
+    #endregion
+
+    #region 砂
+    public bool BackgroundFrameSandAll(int x, int y)
+    {
+        if (x < 0 || x >= row)
+        {
+            return false;
+        }
+        if (y < 0 || y >= colum)
+        {
+            return false;
+        }
+        // Both sand levels count; 0 (cleared) and anything else count as false.
+        return _stageDataSand[x, y] == StageData.FRAME_SAND_1 || _stageDataSand[x, y] == StageData.FRAME_SAND_2;
+    }
+    public bool BackgroundFrameSand1(int x, int y)
+    {
+        if (x < 0 || x >= row)
+        {
+            return false;
+        }
+        if (y < 0 || y >= colum)
+        {
+            return false;
+        }
+        return _stageDataSand[x, y] == StageData.FRAME_SAND_1;
+    }
+    public bool BackgroundFrameSand2(int x, int y)
+    {
+        if (x < 0 || x >= row)
+        {
+            return false;
+        }
+        if (y < 0 || y >= colum)
+        {
+            return false;
+        }
+        return _stageDataSand[x, y] == StageData.FRAME_SAND_2;
+    }
+    public void SetBackgroundFrameSand0(int x, int y)
+    {
+        if (x < 0 || x >= row)
+        {
+            return;
+        }
+        if (y < 0 || y >= colum)
+        {
+            return;
+        }
+        _stageDataSand[x, y] = 0;
+    }
+    public void SetBackgroundFrameSand1(int x, int y)
+    {
+        if (x < 0 || x >= row)
+        {
+            return;
+        }
+        if (y < 0 || y >= colum)
+        {
+            return;
+        }
+        _stageDataSand[x, y] = StageData.FRAME_SAND_1;
+    }
+    public void SetBackgroundFrameSand2(int x, int y)
+    {
+        if (x < 0 || x >= row)
+        {
+            return;
+        }
+        if (y < 0 || y >= colum)
+        {
+            return;
+        }
+        _stageDataSand[x, y] = StageData.FRAME_SAND_2;
+    }
+    #endregion
+
+    #region 道具ブロック
+    public bool BackgroundBall(int x, int y)
+    {
+        if (x < 0 || x >= row)
+        {
+            return false;
+        }
+        if (y < 0 || y >= colum)
+        {
+            return false;
+        }
+        return _stageData[x, y] == StageData.BACKGROUND_BALL;
+    }
+    public bool BackgroundBallSpot(int x, int y)
+    {
+        if (x < 0 || x >= row)
+        {
+            return false;
+        }
+        if (y < 0 || y >= colum)
+        {
+            return false;
+        }
+        return _stageData[x, y] == StageData.BACKGROUND_BALL_SPOT;
+    }
+    public bool BackgroundWasher(int x, int y)
+    {
+        if (x < 0 || x >= row)
+        {
+            return false;
+        }
+        if (y < 0 || y >= colum)
+        {
+            return false;
+        }
+        return _stageData[x, y] == StageData.BACKGROUND_WASHER;
+    }
+    public bool BackgroundSoap(int x, int y)
+    {
+        if (x < 0 || x >= row)
+        {
+            return false;
+        }
+        if (y < 0 || y >= colum)
+        {
+            return false;
+        }
+        return _stageData[x, y] == StageData.BACKGROUND_SOAP;
+    }
+    public bool BackgroundCandyBox(int x, int y)
+    {
+        if (x < 0 || x >= row)
+        {
+            return false;
+        }
+        if (y < 0 || y >= colum)
+        {
+            return false;
+        }
+        return _stageData[x, y] >= StageData.BACKGROUND_CANDY_BOX_1 && _stageData[x, y] <= StageData.BACKGROUND_CANDY_BOX_4;
+    }
+    public bool BackgroundCandyPot(int x, int y)
+    {
+        if (x < 0 || x >= row)
+        {
+            return false;
+        }
+        if (y < 0 || y >= colum)
+        {
+            return false;
+        }
+        return _stageData[x, y] >= StageData.BACKGROUND_CANDY_POT_1_1 && _stageData[x, y] <= StageData.BACKGROUND_CANDY_POT_6_4;
+    }
+    public bool BackgroundPiggy(int x, int y)
+    {
+        if (x < 0 || x >= row)
+        {
+            return false;
+        }
+        if (y < 0 || y >= colum)
+        {
+            return false;
+        }
+        return _stageData[x, y] >= StageData.BACKGROUND_PIGGY_1 && _stageData[x, y] <= StageData.BACKGROUND_PIGGY_3;
+    }
+    public bool BackgroundUFO(int x, int y)
+    {
+        if (x < 0 || x >= row)
+        {
+            return false;
+        }
+        if (y < 0 || y >= colum)
+        {
+            return false;
+        }
+        return _stageData[x, y] == StageData.BACKGROUND_UFO_1 || _stageData[x, y] == StageData.BACKGROUND_UFO_2;
+    }
+    public bool BackgroundHat(int x, int y)
+    {
+        if (x < 0 || x >= row)
+        {
+            return false;
+        }
+        if (y < 0 || y >= colum)
+        {
+            return false;
+        }
+        // The six coloured hats and the normal hat; 752 is only the hat gather target.
+        return (_stageData[x, y] >= StageData.BACKGROUND_HAT_1 && _stageData[x, y] <= StageData.BACKGROUND_HAT_6) || _stageData[x, y] == StageData.BACKGROUND_HAT_Normal;
+    }
+    public bool BackgroundWindmill(int x, int y)
+    {
+        if (x < 0 || x >= row)
+        {
+            return false;
+        }
+        if (y < 0 || y >= colum)
+        {
+            return false;
+        }
+        // Only 759: the fill loop blanks these cells and then tests BackgroundWindmill5, so 790
+        // must stay out of this check.
+        return _stageData[x, y] == StageData.BACKGROUND_WINDMILL;
+    }
+    public bool BackgroundWindmill5(int x, int y)
+    {
+        if (x < 0 || x >= row)
+        {
+            return false;
+        }
+        if (y < 0 || y >= colum)
+        {
+            return false;
+        }
+        return _stageData[x, y] == StageData.BACKGROUND_WINDMILL_5;
+    }
+    public bool BackgroundEggy(int x, int y)
+    {
+        if (x < 0 || x >= row)
+        {
+            return false;
+        }
+        if (y < 0 || y >= colum)
+        {
+            return false;
+        }
+        // Eggy stages 1 to 3; BACKGROUND_EGGY_4 (763) is the collected eggy, the gather id.
+        return _stageData[x, y] >= StageData.BACKGROUND_EGGY_1 && _stageData[x, y] <= StageData.BACKGROUND_EGGY_3;
+    }
+    public bool BackgroundEggyPot(int x, int y)
+    {
+        if (x < 0 || x >= row)
+        {
+            return false;
+        }
+        if (y < 0 || y >= colum)
+        {
+            return false;
+        }
+        return _stageData[x, y] == StageData.BACKGROUND_EGGY_POT;
+    }
+    public bool BackgroundFoamBlocksAll(int x, int y)
+    {
+        if (x < 0 || x >= row)
+        {
+            return false;
+        }
+        if (y < 0 || y >= colum)
+        {
+            return false;
+        }
+        // The coloured, fixed and normal foam blocks; the fixed ones must be included, otherwise
+        // those cells would get a random colour.
+        return (_stageData[x, y] >= StageData.BACKGROUND_FOAMBLOCK_1_1 && _stageData[x, y] <= StageData.BACKGROUND_FOAMBLOCK_FIX2_6)
+            || (_stageData[x, y] >= StageData.BACKGROUND_FOAMBLOCK_Normal_1 && _stageData[x, y] <= StageData.BACKGROUND_FOAMBLOCK_Normal_6);
+    }
+    public bool BackgroundBowlingAll(int x, int y)
+    {
+        if (x < 0 || x >= row)
+        {
+            return false;
+        }
+        if (y < 0 || y >= colum)
+        {
+            return false;
+        }
+        // The base cell and its top, right and top-right parts (765 to 768).
+        return _stageData[x, y] >= StageData.BACKGROUND_BOWLING && _stageData[x, y] <= StageData.BACKGROUND_BOWLING_TOPRIGHT;
+    }
+    public bool BackgroundBowlingTop(int x, int y)
+    {
+        if (x < 0 || x >= row)
+        {
+            return false;
+        }
+        if (y < 0 || y >= colum)
+        {
+            return false;
+        }
+        return _stageData[x, y] == StageData.BACKGROUND_BOWLING_TOP;
+    }
+    public bool BackgroundBowlingRight(int x, int y)
+    {
+        if (x < 0 || x >= row)
+        {
+            return false;
+        }
+        if (y < 0 || y >= colum)
+        {
+            return false;
+        }
+        return _stageData[x, y] == StageData.BACKGROUND_BOWLING_RIGHT;
+    }
+    public bool BackgroundBowlingTopRight(int x, int y)
+    {
+        if (x < 0 || x >= row)
+        {
+            return false;
+        }
+        if (y < 0 || y >= colum)
+        {
+            return false;
+        }
+        return _stageData[x, y] == StageData.BACKGROUND_BOWLING_TOPRIGHT;
+    }
     #endregion
 }

@@ -74,6 +74,20 @@ public partial class StageManager
     public const int STAGE_MODE_FLOWER = 11;		//收集小花
     public const int STAGE_MODE_PIG = 12;		//收集小猪猪
     public const int STAGE_MODE_BOSS = 13;		//boss消除
+    // the same modes under the names StageTargetObj and PlayGameButton use
+    public const int MODE_SCORE = STAGE_MODE_SCORE;
+    public const int MODE_MUD = STAGE_MODE_MUD_CLEAR;
+    public const int MODE_GATHER = STAGE_MODE_GATHER;
+    public const int MODE_DIAMOND = STAGE_MODE_DIAMOND;
+    public const int MODE_MUSHRROM = STAGE_MODE_MUSHROOM;
+    public const int MODE_RESCUE = STAGE_MODE_RESCUE;
+    public const int MODE_ENEMY = STAGE_MODE_ENEMY;
+    public const int MODE_FROM_MUD_RESCUE = STAGE_MODE_RESCUE_FROM_MUD;
+    public const int MODE_COLOR_SEQ = STAGE_MODE_COLOR_SQE;
+    public const int MODE_EGG = STAGE_MODE_EGG;
+    public const int MODE_FLOWER = STAGE_MODE_FLOWER;
+    public const int MODE_PIG = STAGE_MODE_PIG;
+    public const int MODE_BOSS = STAGE_MODE_BOSS;
 
     const int MAX_COLOR_SEQ_COUNT = 7;	//彩色泡泡的总数量，目前就只有七种
     int _colorSeqCount;

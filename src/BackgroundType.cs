@@ -1,0 +1,160 @@
+/// <summary>
+/// Layout codes that StageManager's predicates test, named after the predicate that uses each one.
+/// The values are StageData's BACKGROUND_* codes.
+/// </summary>
+public enum BackgroundType
+{
+    // empty cell on mud 1..4
+    BGTYPE_BLANK_NO_CUBE_MUD = 14,
+    BGTYPE_BLANK_NO_CUBE_MUD_2 = 15,
+    BGTYPE_BLANK_NO_CUBE_MUD_3 = 16,
+    BGTYPE_BLANK_NO_CUBE_MUD_4 = 17,
+
+    // enemies 1..3 (BackgroundBlockEnemyAll)
+    BGTYPE_BLOCK_MUD = 24,
+    BGTYPE_BLOCK_MUD_2 = 25,
+    BGTYPE_BLOCK_MUD_3 = 26,
+
+    // bug, bug on mud 1..4
+    BGTYPE_BLACK_FRUIT_BUG = 27,
+    BGTYPE_BLACK_MUD_1 = 28,
+    BGTYPE_BLACK_MUD_1_2 = 29,
+    BGTYPE_BLACK_MUD_1_3 = 30,
+    BGTYPE_BLACK_MUD_1_4 = 31,
+
+    // egg, flowers
+    BGTYPE_EGG_BLOCK = 32,
+    BGTYPE_FLOWER_1 = 36,
+    BGTYPE_FLOWER_2 = 37,
+    BGTYPE_FLOWER_3 = 38,
+
+    // mushroom a on mud m
+    BGTYPE_BACK_MUSHROOM_1 = 39,
+    BGTYPE_BACK_MUSHROOM_1_2 = 40,
+    BGTYPE_BACK_MUSHROOM_1_3 = 41,
+    BGTYPE_BACK_MUSHROOM_1_4 = 42,
+    BGTYPE_BACK_MUSHROOM_2 = 43,
+    BGTYPE_BACK_MUSHROOM_2_2 = 44,
+    BGTYPE_BACK_MUSHROOM_2_3 = 45,
+    BGTYPE_BACK_MUSHROOM_2_4 = 46,
+    BGTYPE_BACK_MUSHROOM_3 = 47,
+    BGTYPE_BACK_MUSHROOM_3_2 = 48,
+    BGTYPE_BACK_MUSHROOM_3_3 = 49,
+    BGTYPE_BACK_MUSHROOM_3_4 = 50,
+    BGTYPE_BACK_MUSHROOM_4 = 51,
+    BGTYPE_BACK_MUSHROOM_4_2 = 52,
+    BGTYPE_BACK_MUSHROOM_4_3 = 53,
+    BGTYPE_BACK_MUSHROOM_4_4 = 54,
+    BGTYPE_BACK_MUSHROOM_5 = 55,
+    BGTYPE_BACK_MUSHROOM_5_2 = 56,
+    BGTYPE_BACK_MUSHROOM_5_3 = 57,
+    BGTYPE_BACK_MUSHROOM_5_4 = 58,
+
+    // pumpkins
+    BGTYPE_PUMPKIN_1 = 60,
+    BGTYPE_PUMPKIN_2 = 61,
+    BGTYPE_PUMPKIN_3 = 62,
+    BGTYPE_PUMPKIN_4 = 63,
+
+    // chain a on mud m
+    BGTYPE_CHAIN_1 = 66,
+    BGTYPE_CHAIN_1_2 = 67,
+    BGTYPE_CHAIN_1_3 = 68,
+    BGTYPE_CHAIN_1_4 = 69,
+    BGTYPE_CHAIN_2 = 70,
+    BGTYPE_CHAIN_2_2 = 71,
+    BGTYPE_CHAIN_2_3 = 72,
+    BGTYPE_CHAIN_2_4 = 73,
+    BGTYPE_CHAIN_3 = 74,
+    BGTYPE_CHAIN_3_2 = 75,
+    BGTYPE_CHAIN_3_3 = 76,
+    BGTYPE_CHAIN_3_4 = 77,
+    BGTYPE_CHAIN_4 = 78,
+    BGTYPE_CHAIN_4_2 = 79,
+    BGTYPE_CHAIN_4_3 = 80,
+    BGTYPE_CHAIN_4_4 = 81,
+    BGTYPE_CHAIN_5 = 82,
+    BGTYPE_CHAIN_5_2 = 83,
+    BGTYPE_CHAIN_5_3 = 84,
+    BGTYPE_CHAIN_5_4 = 85,
+
+    // honey, honey pots, cloud chains, cloud walls
+    BGTYPE_HONEY = 86,
+    BGTYPE_HONEY_POT_1 = 87,
+    BGTYPE_HONEY_POT_2 = 88,
+    BGTYPE_HONEY_POT_3 = 89,
+    BGTYPE_CLOUD_CHAIN_1 = 90,
+    BGTYPE_CLOUD_CHAIN_2 = 91,
+    BGTYPE_CLOUD_CHAIN_3 = 92,
+    BGTYPE_CLOUD_BLOCK_1 = 96,
+    BGTYPE_CLOUD_BLOCK_2 = 97,
+    BGTYPE_CLOUD_BLOCK_3 = 98,
+
+    // cloud wall a on mud m
+    BGTYPE_CLOUD_BLOCK_1_1 = 99,
+    BGTYPE_CLOUD_BLOCK_1_2 = 100,
+    BGTYPE_CLOUD_BLOCK_1_3 = 101,
+    BGTYPE_CLOUD_BLOCK_1_4 = 102,
+    BGTYPE_CLOUD_BLOCK_2_1 = 103,
+    BGTYPE_CLOUD_BLOCK_2_2 = 104,
+    BGTYPE_CLOUD_BLOCK_2_3 = 105,
+    BGTYPE_CLOUD_BLOCK_2_4 = 106,
+    BGTYPE_CLOUD_BLOCK_3_1 = 107,
+    BGTYPE_CLOUD_BLOCK_3_2 = 108,
+    BGTYPE_CLOUD_BLOCK_3_3 = 109,
+    BGTYPE_CLOUD_BLOCK_3_4 = 110,
+
+    // bombs 1, 2, 3, 5: the first code of a range of 25 that carries the counter
+    BGTYPE_BOMB_1 = 111,
+    BGTYPE_BOMB_2 = 136,
+    BGTYPE_BOMB_3 = 161,
+    BGTYPE_BOMB_5 = 186,
+
+    // bug under chain 1..5
+    BGTYPE_BLACK_CHAIN_1 = 212,
+    BGTYPE_BLACK_CHAIN_1_2 = 213,
+    BGTYPE_BLACK_CHAIN_1_3 = 214,
+    BGTYPE_BLACK_CHAIN_1_4 = 215,
+    BGTYPE_BLACK_CHAIN_1_5 = 216,
+
+    // bomb n under chain k (the bomb 5 ones are a single code)
+    BGTYPE_BOMB_1_CHAIN_1 = 217,
+    BGTYPE_BOMB_2_CHAIN_1 = 242,
+    BGTYPE_BOMB_3_CHAIN_1 = 267,
+    BGTYPE_BOMB_5_CHAIN_1 = 292,
+    BGTYPE_BOMB_1_CHAIN_2 = 294,
+    BGTYPE_BOMB_2_CHAIN_2 = 319,
+    BGTYPE_BOMB_3_CHAIN_2 = 344,
+    BGTYPE_BOMB_5_CHAIN_2 = 369,
+    BGTYPE_BOMB_1_CHAIN_3 = 371,
+    BGTYPE_BOMB_2_CHAIN_3 = 396,
+    BGTYPE_BOMB_3_CHAIN_3 = 421,
+    BGTYPE_BOMB_5_CHAIN_3 = 446,
+    BGTYPE_BOMB_1_CHAIN_4 = 448,
+    BGTYPE_BOMB_2_CHAIN_4 = 473,
+    BGTYPE_BOMB_3_CHAIN_4 = 498,
+    BGTYPE_BOMB_5_CHAIN_4 = 523,
+    BGTYPE_BOMB_1_CHAIN_5 = 525,
+    BGTYPE_BOMB_2_CHAIN_5 = 550,
+    BGTYPE_BOMB_3_CHAIN_5 = 575,
+    BGTYPE_BOMB_5_CHAIN_5 = 600,
+
+    // musks 1..3
+    BGTYPE_MUSK_1 = 602,
+    BGTYPE_MUSK_2 = 603,
+    BGTYPE_MUSK_3 = 604,
+
+    // the enemy-on-mud codes (enemy n on mud m), only tested as a set
+    BGTYPE_BLOCK_CHAIN_1 = 623,
+    BGTYPE_BLOCK_CHAIN_1_2 = 624,
+    BGTYPE_BLOCK_CHAIN_1_3 = 625,
+    BGTYPE_BLOCK_CHAIN_2 = 626,
+    BGTYPE_BLOCK_CHAIN_2_2 = 627,
+    BGTYPE_BLOCK_CHAIN_2_3 = 628,
+    BGTYPE_BLOCK_CHAIN_3 = 629,
+    BGTYPE_BLOCK_CHAIN_3_2 = 630,
+    BGTYPE_BLOCK_CHAIN_3_3 = 631,
+    BGTYPE_BLOCK_CHAIN_4 = 632,
+    BGTYPE_BLOCK_CHAIN_4_2 = 633,
+    BGTYPE_BLOCK_CHAIN_4_3 = 634,
+}

@@ -1,0 +1,74 @@
+/*
+ * Stands in for Unity's Android bridge (AndroidJavaObject, AndroidJavaClass, AndroidJavaRunnable).
+ * There is no Java side here: each call is written to the log and answers a blank result (a new
+ * object for object results, "" for strings, the default for values); nothing throws.
+ */
+using System;
+
+namespace UnityEngine
+{
+    public delegate void AndroidJavaRunnable();
+
+    public class AndroidJavaObject : IDisposable
+    {
+        string _className;
+
+        public AndroidJavaObject(string className, params object[] args)
+        {
+            _className = className;
+        }
+
+        public void Call(string methodName, params object[] args)
+        {
+            Debug.Log("Android call " + _className + "." + methodName);
+        }
+
+        public T Call<T>(string methodName, params object[] args)
+        {
+            Call(methodName, args);
+            return Blank<T>(methodName);
+        }
+
+        public void CallStatic(string methodName, params object[] args)
+        {
+            Debug.Log("Android static call " + _className + "." + methodName);
+        }
+
+        public T CallStatic<T>(string methodName, params object[] args)
+        {
+            CallStatic(methodName, args);
+            return Blank<T>(methodName);
+        }
+
+        public T GetStatic<T>(string fieldName)
+        {
+            Debug.Log("Android static field " + _className + "." + fieldName);
+            return Blank<T>(fieldName);
+        }
+
+        public void Dispose()
+        {
+        }
+
+        T Blank<T>(string memberName)
+        {
+            if (typeof(T) == typeof(string))
+            {
+                return (T)(object)"";
+            }
+            if (typeof(T).IsAssignableFrom(typeof(AndroidJavaObject)))
+            {
+                return (T)(object)new AndroidJavaObject(_className + "." + memberName);
+            }
+            return default(T);
+        }
+    }
+
+    public class AndroidJavaClass : AndroidJavaObject
+    {
+        public AndroidJavaClass(string className)
+            : base(className)
+        {
+        }
+    }
+}

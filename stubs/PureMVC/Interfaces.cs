@@ -1,0 +1,38 @@
+/*
+ * Stands in for the PureMVC framework's interfaces (PureMVC.Interfaces), with the members the
+ * game's own PureMVC files implement and call.
+ */
+namespace PureMVC.Interfaces
+{
+    public interface INotification
+    {
+        string Name { get; }
+        object Body { get; set; }
+        string Type { get; set; }
+        string ToString();
+    }
+
+    public interface INotifier
+    {
+        void SendNotification(string notificationName);
+        void SendNotification(string notificationName, object body);
+        void SendNotification(string notificationName, object body, string type);
+    }
+
+    public interface ICommand
+    {
+        void Execute(INotification notification);
+    }
+
+    public interface IProxy
+    {
+        string ProxyName { get; }
+        object Data { get; set; }
+        void OnRegister();
+        void OnRemove();
+    }
+
+    public interface IFacade : INotifier
+    {
+    }
+}
