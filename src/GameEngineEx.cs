@@ -356,7 +356,7 @@ public partial class GameEngine : MonoBehaviour
     }
 	
 	public void InvokePowerGemEx(int xCo, int yCo, int type, 
-		GameCube tScript, int cubeType=-1)
+		GameCube tScript = null, int cubeType=-1)
 	{
 		GameCube gc;		
 		
