@@ -1,12 +1,14 @@
 // Builds what the game's scene would hold: the root objects with the game's scene singletons, the
-// references a scene wires and the plainest form of the views and windows. Tests build the same scene.
+// references a scene wires and the plainest form of the views and windows (the buttons with their
+// scripts and the labels the code finds by name); effects and art stay blank placeholders.
+// Tests build the same scene.
 using System;
 using System.Reflection;
 using UnityEngine;
 
 namespace Start
 {
-    public static class SceneBuilder
+    public static partial class SceneBuilder
     {
         static bool _built;
 
@@ -18,18 +20,88 @@ namespace Start
             if (_built) ResetStatics();
             _built = true;
             EngineLoop.BeginScene();
+            // the project's script execution order: the scene's singletons start before UIManager
+            // hides the views, and the booster items before the bars that fill them
+            EngineLoop.SetExecutionOrder(typeof(KingBoosterItemScript), -10);
+            EngineLoop.SetExecutionOrder(typeof(JMBoosterItemScript), -10);
+            EngineLoop.SetExecutionOrder(typeof(UIManager), 100);
+
             GameObject uiRoot = new GameObject("UI2DRoot");
-            GameObject camera = Child(uiRoot, "Camera");
+            uiRoot.AddComponent<UIRoot>().manualHeight = Screen.height;
+            GameObject camera = Obj(uiRoot, "Camera");
             camera.AddComponent<Camera>();
             camera.AddComponent<UICamera>();
+            UIManager ui = uiRoot.AddComponent<UIManager>();
+            uiRoot.AddComponent<MyUIRoot>();
+
+            GameObject engine = new GameObject("GameEngine");
+            BuildEngine(engine.AddComponent<GameEngine>(), Obj(engine, "Anchor"));
+
+            ui._splashView = BuildSplash(camera);
+            BuildMap(ui, camera);
+            ui._gameView = BuildGame(camera);
+            BuildMessageWindow(Obj(camera, "MessageWindow", 0, 0, -10).AddComponent<MessageWindow>());
+            BuildServices(Obj(uiRoot, "Managers"));
+            GameObject mask = Obj(camera, "CameraMask", 0, 0, -20);
+            Sprite(mask, "black").color = Color.black;
+            ui._cameraMask = mask;
             EngineLoop.EndScene();
         }
 
-        public static GameObject Child(GameObject parent, string name)
+        // the board's panels under the engine's anchor
+        static void BuildEngine(GameEngine engine, GameObject anchor)
+        {
+            engine._backgroundPanel = Obj(anchor, "BackgroundPanel").AddComponent<UIPanel>();
+            engine._backgroundTilePanel = Obj(anchor, "BackgroundTilePanel").AddComponent<UIPanel>();
+            engine._gamePanel = Obj(anchor, "GamePanel").AddComponent<UIPanel>();
+            engine._powerPanel = Obj(anchor, "PowerPanel").AddComponent<UIPanel>();
+            engine._gameParticleObjs = Obj(anchor, "GameParticleObjs");
+        }
+
+        static GameObject BuildSplash(GameObject camera)
+        {
+            GameObject splash = Obj(camera, "SplashView");
+            splash.AddComponent<SplashView>();
+            Label(splash, "Title", 0, 200, "Match the cubes");
+            Button<PlayButtonClickScript>(splash, "Play", 0, -200);
+            return splash;
+        }
+
+        public static GameObject Obj(GameObject parent, string name, float x = 0, float y = 0, float z = 0)
         {
             GameObject go = new GameObject(name);
             go.transform.parent = parent.transform;
+            go.transform.localPosition = new Vector3(x, y, z);
+            go.transform.localScale = Vector3.one;
             return go;
+        }
+
+        public static UILabel Label(GameObject parent, string name, float x = 0, float y = 0, string text = "")
+        {
+            UILabel label = Obj(parent, name, x, y).AddComponent<UILabel>();
+            label.text = text;
+            return label;
+        }
+
+        public static UISprite Sprite(GameObject go, string spriteName)
+        {
+            UISprite sprite = go.AddComponent<UISprite>();
+            sprite.spriteName = spriteName;
+            return sprite;
+        }
+
+        public static UISprite Sprite(GameObject parent, string name, float x, float y, string spriteName = null)
+        {
+            return Sprite(Obj(parent, name, x, y), spriteName ?? name);
+        }
+
+        // a button: its sprite, a collider for the touch and its script
+        public static T Button<T>(GameObject parent, string name, float x = 0, float y = 0) where T : Component
+        {
+            GameObject go = Obj(parent, name, x, y);
+            Sprite(go, name);
+            go.AddComponent<BoxCollider>();
+            return go.AddComponent<T>();
         }
 
         static void ResetStatics()

@@ -14,6 +14,11 @@ namespace UnityEngine
         static readonly List<MonoBehaviour> _behaviours = new List<MonoBehaviour>();
         static readonly List<KeyValuePair<Object, float>> _destroyQueue = new List<KeyValuePair<Object, float>>();
         static bool _loading;
+        static readonly Dictionary<Type, int> _order = new Dictionary<Type, int>();
+
+        // the project's script execution order: a lower number starts and updates first (default 0)
+        public static void SetExecutionOrder(Type type, int order) { _order[type] = order; }
+        static int Order(MonoBehaviour mb) { int o; return _order.TryGetValue(mb.GetType(), out o) ? o : 0; }
 
         // exceptions thrown by the game's scripts; logged and counted, the loop goes on as Unity's does
         public static int ExceptionCount;
@@ -25,6 +30,7 @@ namespace UnityEngine
             Roots.Clear();
             _behaviours.Clear();
             _destroyQueue.Clear();
+            _order.Clear();
             Time.Reset();
             Input.Reset();
             ExceptionCount = 0;
@@ -46,7 +52,7 @@ namespace UnityEngine
 
         public static void Frame()
         {
-            MonoBehaviour[] snapshot = _behaviours.ToArray();
+            MonoBehaviour[] snapshot = _behaviours.OrderBy(Order).ToArray();
             foreach (MonoBehaviour mb in snapshot)
                 if (Runs(mb) && !mb._started)
                 {
