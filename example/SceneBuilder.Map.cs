@@ -8,6 +8,12 @@ namespace Start
     {
         static void BuildMap(UIManager ui, GameObject camera)
         {
+            GameObject main = Obj(camera, "MainView");
+            ui._mainView = main.AddComponent<UIPanel>();
+            MainView view = main.AddComponent<MainView>();
+            view.topObjs = Obj(main, "Top", 0, 400);
+            view.bottomObjs = Obj(main, "Bottom", 0, -400);
+            BuildMapMenu(view.topObjs, view.bottomObjs);
         }
     }
 }

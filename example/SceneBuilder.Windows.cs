@@ -8,6 +8,7 @@ namespace Start
     {
         static void BuildMessageWindow(MessageWindow window)
         {
+            BuildShopWindows(window);
         }
     }
 }
