@@ -76,6 +76,22 @@ namespace Start
             return go;
         }
 
+        // an object outside the scene, as a prefab asset is: built like a scene object, cloned by Instantiate
+        public static GameObject Prefab(string name)
+        {
+            GameObject go = new GameObject(name);
+            go.transform.parent = PrefabRoot().transform;
+            return go;
+        }
+
+        static GameObject PrefabRoot()
+        {
+            foreach (GameObject root in Roots()) if (root.name == "Prefabs") return root;
+            GameObject prefabs = new GameObject("Prefabs");
+            prefabs.SetActive(false);
+            return prefabs;
+        }
+
         public static UILabel Label(GameObject parent, string name, float x = 0, float y = 0, string text = "")
         {
             UILabel label = Obj(parent, name, x, y).AddComponent<UILabel>();
