@@ -3,7 +3,9 @@
 // scripts and the labels the code finds by name); effects and art stay blank placeholders.
 // Tests build the same scene.
 using System;
+using System.Collections.Generic;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using UnityEngine;
 
 namespace Start
@@ -18,6 +20,7 @@ namespace Start
         {
             // a second scene in one process starts like a new process: the game's statics are reset
             if (_built) ResetStatics();
+            else SaveStatics();
             _built = true;
             EngineLoop.BeginScene();
             // the project's script execution order: the scene's singletons start before UIManager
@@ -39,6 +42,7 @@ namespace Start
 
             ui._splashView = BuildSplash(camera);
             BuildMap(ui, camera);
+            BuildOtherViews(ui, camera);
             ui._gameView = BuildGame(camera);
             BuildMessageWindow(Obj(camera, "MessageWindow", 0, 0, -10).AddComponent<MessageWindow>());
             BuildServices(Obj(uiRoot, "Managers"));
@@ -120,14 +124,27 @@ namespace Start
             return go.AddComponent<T>();
         }
 
+        // the game's statics as a new process has them, taken at the first build
+        static readonly List<KeyValuePair<FieldInfo, object>> _statics = new List<KeyValuePair<FieldInfo, object>>();
+
         static void ResetStatics()
+        {
+            foreach (KeyValuePair<FieldInfo, object> s in _statics)
+                s.Key.SetValue(null, s.Value is Array ? ((Array)s.Value).Clone() : s.Value);
+        }
+
+        static void SaveStatics()
         {
             foreach (Type t in Assembly.Load("Game").GetTypes())
             {
                 if (t.IsGenericTypeDefinition) continue;
+                RuntimeHelpers.RunClassConstructor(t.TypeHandle);
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
-                if (t.TypeInitializer != null) t.TypeInitializer.Invoke(null, null);
+                    if (!f.IsLiteral && !f.IsInitOnly)
+                    {
+                        object v = f.GetValue(null);
+                        _statics.Add(new KeyValuePair<FieldInfo, object>(f, v is Array ? ((Array)v).Clone() : v));
+                    }
             }
         }
     }
