@@ -20,7 +20,9 @@ namespace Start
             Label(game, "CurrentLivesLabel", -270, 280).gameObject.AddComponent<CurrentLivesLabel>();
             Obj(game, "ComboSlider", 0, 280).AddComponent<UISlider>().gameObject.AddComponent<ComboSlider>();
             Obj(game, "FloatingTextManager").AddComponent<FloatingTextManager>();
+            // the boss stands at its base scale; its arm and hand are tweened when it attacks
             BossManager boss = Sprite(game, "Boss", 0, 250, "Boss").gameObject.AddComponent<BossManager>();
+            boss.transform.localScale = new Vector3(boss.baseScale, boss.baseScale, 1);
             boss.leftArmObj = Sprite(boss.gameObject, "LeftArm", -60, 0, "BossArm").gameObject;
             boss.leftHandObj = Sprite(boss.leftArmObj, "LeftHand", -40, 0, "BossHand").gameObject;
             Label(boss.gameObject, "BossAttackCounterLabel", 60, 60).gameObject.AddComponent<BossAttackCounterLabel>();
@@ -30,6 +32,11 @@ namespace Start
             // the hand walks over cells in the board's coordinates, in front of the cubes
             Sprite(engine._powerPanel.gameObject, "GameHint", 0, 0, "hand").gameObject.AddComponent<GameHint>();
             engine.cubePrefab = BuildCubePrefab();
+            // the row and column boosters: a piece that runs along the tapped cube's row or column
+            engine.booster2Prefab = Sprite(Prefab("RowBooster"), "PropItem2").gameObject;
+            engine.booster2Prefab.AddComponent<Props3Script>();
+            engine.booster4Prefab = Sprite(Prefab("ColumnBooster"), "PropItem4").gameObject;
+            engine.booster4Prefab.AddComponent<Props4Script>();
             return game;
         }
 
@@ -93,15 +100,20 @@ namespace Start
             }
         }
 
-        // a board cube: its sprite and output badge (GameCube finds "Background" and "numOutput")
-        // and a collider for the finger; its effects stay blank placeholders
+        // a board cube: its sprite and output badge (GameCube finds "Background" and "numOutput"), a
+        // collider for the finger, and the two effects of a cleared cube, which go away by themselves;
+        // its other effects stay blank placeholders
         static GameObject BuildCubePrefab()
         {
             GameObject cube = Prefab("Cube");
             cube.AddComponent<BoxCollider>();
-            cube.AddComponent<GameCube>();
+            GameCube script = cube.AddComponent<GameCube>();
             Sprite(cube, "Background", 0, 0, "");
             Sprite(cube, "numOutput", 20, -20, "");
+            script.CubeDisappearAnimPrefab = Sprite(Prefab("CubeDisappearAnim"), "CubeDisappear1").gameObject;
+            script.CubeDisappearAnimPrefab.AddComponent<GameCubeDisappearAnimScript>();
+            script.cubeDestroyStarBurstPrefab = Prefab("CubeDestroyStarBurst");
+            script.cubeDestroyStarBurstPrefab.AddComponent<DestroyMe2S>();
             return cube;
         }
     }

@@ -40,7 +40,7 @@ namespace Start
             BuildMoreApps(top.transform.parent.parent.gameObject);
         }
 
-        // view 10, the other apps of the maker: store links
+        // view 10 (no code opens it), the maker's other apps: their store pages
         static void BuildMoreApps(GameObject camera)
         {
             GameObject view = Obj(camera, "MoreAppView");

@@ -125,6 +125,7 @@ public class GameView : MonoBehaviour {
 		// HighestStage takes the user's current stage, and the map is told the following stage,
 		// Stage + 1, is now reachable.
 		StageManager.HighestStage = UserManager.GetInstance ().Stage;
+		RoadBlockManager.GetInstance().NotifyStagePassed(UserManager.GetInstance ().Stage);
 		LifeManager.GetInstance ().AddLife ();
 
 		// Reports the finished level to analytics as "Level N", e.g. "Level 12".

@@ -285,7 +285,8 @@ public class RoadBlockManager : MonoBehaviour {
 	/// </summary>
 	public bool IsStageAllowedToUnlock(int stage)
 	{
-		if(stage <= 40)
+		// the blocks guard the stages after 40, 60 … as far as there are blocks
+		if(stage <= 40 || (stage - 41) / UNLOCK_PRICE_COINS >= blocksStatus.Length)
 			return true;
 		
 		if(blocksStatus[(stage - 41) / UNLOCK_PRICE_COINS] == BLOCK_STATUS_UNLOCKED)

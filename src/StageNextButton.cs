@@ -33,7 +33,7 @@ public class StageNextButton : MonoBehaviour {
 			StageTargetObj.GetInstance().UpdateTarget();	
 			MainView.GetInstance().HideStageView();
 			FacebookPlayer.GetInstance().SetToStagePosIm(UserManager.GetInstance().Stage - 1);
-			UIManager.GetInstance().TweenToNextStageFlag = true;
+			UIManager.GetInstance().TweenToNextStageFlag = RoadBlockManager.GetInstance().IsStageAllowedToUnlock(UserManager.GetInstance().Stage);
 			MainView.GetInstance().HideStagePassView();
 
 			// Both branches move the player marker and map to HighestStage + 1, not to the user's

@@ -33,7 +33,8 @@ namespace Game.Tests
             Assert.Equal(0, EngineLoop.ExceptionCount);
         }
 
-        // Job 4: the tutorial stages show their hint on the first start only
+        // Job 4: the tutorial stages show their hint on the first start only, stage 1 with the line its
+        // hinted swap completes
         [Fact]
         public void TutorialStagesShowTheirHintOnce()
         {
@@ -41,11 +42,14 @@ namespace Game.Tests
             {
                 Play play = Board.Start(stage, 1);
                 Assert.Contains("sprite GameEngine/Anchor/PowerPanel/GameHint", play.Screen());
+                GameEngine e = GameEngine.GetInstance();
+                if (stage == 1) Assert.Equal((2, 2, 2), (e.GetCubeTypeEx(2, 3), e.GetCubeTypeEx(3, 4), e.GetCubeTypeEx(3, 5)));
                 Assert.Equal(1, PlayerPrefs.GetInt("StageTrainedRecordPrefix" + stage));
-                GameEngine.GetInstance().GameDestroy();
+                e.GameDestroy();
                 UIManager.GetInstance().ShowView(2);
                 play.Do("frames 300");
                 Assert.DoesNotContain("GameHint", play.Screen());
+                Assert.Equal(0, EngineLoop.ExceptionCount);
             }
         }
 
@@ -126,9 +130,8 @@ namespace Game.Tests
             string screen = play.Screen();
             Assert.Contains("TopBanner/TargetBoss/BossLifeAmtLabel (120,280) 56/60", screen);
             Assert.Contains("TopBanner/GameViewScoreLabel (0,220) 6", screen);
-            Assert.Contains("GameView/Boss/BossAttackCounterLabel", screen);
+            Assert.Contains("GameView/Boss/BossAttackCounterLabel (30,280) 4", screen);
             Assert.True(GameTopBannerView.GetInstance()._starFillBar.fillAmount > 0);
-            Assert.Equal(4, BossManager.GetInstance().AttackCounter);
             Assert.Equal(0, EngineLoop.ExceptionCount);
         }
 
@@ -179,7 +182,7 @@ namespace Game.Tests
         [Fact]
         public void PauseButtonAndEscPauseTheGame()
         {
-            Play play = Board.Start(4, 3, 100);
+            Play play = Board.Start(8, 1, 100);
             Assert.Contains("StageTargetBanner(Clone)", play.Screen());
             play.Do("key Escape", "frames 10");
             Assert.DoesNotContain("StageTargetBanner(Clone)", play.Screen());
@@ -193,6 +196,109 @@ namespace Game.Tests
             Assert.Contains("MessageWindow/PauseWindow(Clone)/Resume", play.Screen());
             Assert.True(GameEngine.GetInstance().IsGamePause());
             Assert.Equal(0, EngineLoop.ExceptionCount);
+        }
+
+        // Issue 12 job 2: a selected booster acts on the tapped cube (the row booster clears its row),
+        // +moves acts at once; with none left the buy window sells 3 for diamonds; counts are saved
+        [Fact]
+        public void BoostersOnTheBottomBar()
+        {
+            Play play = Board.Start(40, 1);
+            const string bar = "click UI2DRoot/Camera/GameView/BottomBanner/Item";
+            GameObject[] row = Board.Cubes().Where(c => c.GetCOX() == 4 && Board.Plain(4, c.GetCOY())).Select(c => c.gameObject).ToArray();
+            play.Do(bar + "2/Booster2");
+            Board.Swipe(play, 4, 3, 0);
+            play.Do("frames 60");
+            Assert.NotEmpty(row);
+            Assert.All(row, o => Assert.True(o == null));
+            Assert.Equal(3, PlayerPrefs.GetInt("BoostRecordNamePrefix2"));
+            Assert.Contains("BottomBanner/Item2/countLabel (-85,-445) 3", play.Screen());
+            play.Do("frames 100", bar + "5/Booster5", bar + "5/Booster5", bar + "5/Booster5", "frames 10");
+            Assert.Equal((66, 0), (StageManager.GetInstance().StageMoves, PlayerPrefs.GetInt("BoostRecordNamePrefix5")));
+            Assert.Contains("BottomBanner/Item5/countLabel (260,-445) +", play.Screen());
+            play.Do(bar + "5/Booster5", "frames 30", "click UI2DRoot/Camera/MessageWindow/BoostPurchaseWindow(Clone)/OK", "frames 60");
+            Assert.Equal((3, 15), (PlayerPrefs.GetInt("BoostRecordNamePrefix5"), UserManager.GetInstance().Diamonds));
+            Assert.Contains("BottomBanner/Item5/countLabel (260,-445) 3", play.Screen());
+            Assert.Equal(0, EngineLoop.ExceptionCount);
+        }
+
+        // Issue 12 job 3: on a boss stage matched boss colours hit the boss, every fifth move the boss
+        // swings its arm and turns two cubes into mushrooms, and the boss target wins the stage
+        [Fact]
+        public void BossFight()
+        {
+            Play play = Board.Start(50, 2);
+            StageManager sm = StageManager.GetInstance();
+            int mushrooms = 0;
+            for (int move = 0; move < 20 && !sm.CheckVictory(); move++)
+            {
+                int[] s = new[] { 1, 2, 3 }.Select(c => Board.FindSwap(3, c)).FirstOrDefault(f => f != null) ?? Board.FindSwap(3);
+                Board.Swipe(play, s[0], s[1], s[2]);
+                play.Do("frames 150");
+                if (move == 4) mushrooms = GameEngine.GetInstance().GetMushroomNum();
+            }
+            Assert.Equal(2, mushrooms);
+            Assert.Equal(60, sm.GetBossCubeNum());
+            play.Do("frames 600");
+            Assert.Equal((1, 50), (UIManager.GetInstance().CurrentView(), StageManager.HighestStage));
+            Assert.Equal(0, EngineLoop.ExceptionCount);
+        }
+
+        // Issue 12 job 14: switched on as the start does it (--autotest N), the bot plays stage N by
+        // itself and writes its result and log files
+        [Fact]
+        public void AutoTestBotPlaysAndWritesItsFiles()
+        {
+            Play play = new Play();
+            GameEngine e = GameEngine.GetInstance();
+            e.autoTest = true;
+            e.autoTestStartLevel = e.autoTestEndLevel = 4;
+            play.Do("frames 700");
+            Assert.Equal((2, 4), (UIManager.GetInstance().CurrentView(), UserManager.GetInstance().Stage));
+            Assert.True(StageManager.GetInstance().StageMoves < 58);
+            string result = System.IO.File.ReadAllText(Application.dataPath + "/AutoTestResult.txt");
+            Assert.StartsWith("Start Test Level [4] ====", result);
+            Assert.Contains("Moves[57]", result);
+            Assert.True(new System.IO.FileInfo(Application.dataPath + "/AutoTestLog.txt").Length > 0);
+            Assert.Equal(0, EngineLoop.ExceptionCount);
+        }
+
+        // a swipe reaches the cell the finger moved to: up is the next row, right the next column
+        [Fact]
+        public void SwipeReachesTheCellTheFingerMovedTo()
+        {
+            Play play = Board.Start(4, 3);
+            GameEngine e = GameEngine.GetInstance();
+            for (int d = 1; d <= 4; d++)
+            {
+                int[] s = Board.FindSwap(0, 0, d);
+                Transform cube = e.GetCubeScriptWithTarget(s[0], s[1]).transform;
+                Vector3 target = e.GetCubePosition(s[0] + Board.DX[d], s[1] + Board.DY[d]);
+                float before = Vector3.Distance(cube.localPosition, target);
+                Board.Swipe(play, s[0], s[1], d);
+                play.Do("frames 2");
+                Assert.True(Vector3.Distance(cube.localPosition, target) < before - 20);
+                play.Do("frames 40");
+            }
+            Assert.Equal(60, StageManager.GetInstance().StageMoves);
+        }
+
+        // a layout code draws its cube: the layout's mushrooms and honey pots, and the colours
+        [Fact]
+        public void LayoutCodesDrawTheirCubes()
+        {
+            Board.Start(4, 3);
+            int obstacles = 0;
+            foreach (GameCube c in Board.Cubes())
+            {
+                int code = StageData.GetInstance()._data[c.GetCOX(), c.GetCOY()], type = c.GetCubeType();
+                string sprite = c.transform.Find("Background").GetComponent<UISprite>().spriteName;
+                if (type <= 6) Assert.Equal("Cube" + type, sprite);
+                if (code >= 8 && code <= 12) Assert.Equal((code, "CubeMushroom" + (code - 7)), (type, sprite));
+                if (code >= 87 && code <= 89) Assert.Equal((code, "CubeHoneyPot" + (code - 86)), (type, sprite));
+                if ((code >= 8 && code <= 12) || (code >= 87 && code <= 89)) obstacles++;
+            }
+            Assert.True(obstacles > 5);
         }
 
         // Issue 5: the engine's own GameStart fills every cell the layout gives a cube, and no other
@@ -266,7 +372,8 @@ namespace Game.Tests
             return "GameEngine/Anchor/GamePanel/" + c.name + "[" + i + "]";
         }
 
-        // a finger moves 75 screen pixels (a cell is 80 * 0.93) in direction d: 1 up, 2 down, 3 left, 4 right
+        // a finger moves 75 screen pixels (a cell is 80 * 0.93) in direction d: 1 up, 2 down, 3 left,
+        // 4 right; 0 is a tap
         public static void Swipe(Play play, int x, int y, int d)
         {
             int[] dx = { 0, 0, 0, -75, 75 }, dy = { 0, 75, -75, 0, 0 };
@@ -274,7 +381,7 @@ namespace Game.Tests
             play.Do("press " + p + " 300 400", "release " + p + " " + (300 + dx[d]) + " " + (400 + dy[d]));
         }
 
-        static readonly int[] DX = { 0, 1, -1, 0, 0 }, DY = { 0, 0, 0, -1, 1 };
+        public static readonly int[] DX = { 0, 1, -1, 0, 0 }, DY = { 0, 0, 0, -1, 1 };
 
         public static bool Plain(int x, int y)
         {
@@ -282,16 +389,17 @@ namespace Game.Tests
             return t >= 1 && t <= 6 && E.IsMovableCube(x, y) && !E.IsCubeChained(x, y);
         }
 
-        // a swap of two plain cubes (x, y, direction) after which the longest line is n long (0: no line)
-        public static int[] FindSwap(int n)
+        // a swap of two plain cubes (x, y, direction) after which the longest line is n long (0: no line);
+        // with a colour, the line of that colour that the cube at (x, y) makes
+        public static int[] FindSwap(int n, int colour = 0, int dir = 0)
         {
             for (int x = 0; x < E.row; x++)
                 for (int y = 0; y < E.colum; y++)
-                    for (int d = 1; d <= 4; d++)
+                    for (int d = System.Math.Max(dir, 1); d <= (dir == 0 ? 4 : dir); d++)
                     {
                         int tx = x + DX[d], ty = y + DY[d];
                         if (!Plain(x, y) || !Plain(tx, ty) || E.GetCubeTypeEx(x, y) == E.GetCubeTypeEx(tx, ty)) continue;
-                        int line = SwapLines(x, y, tx, ty);
+                        int line = colour == 0 ? SwapLines(x, y, tx, ty) : E.GetCubeTypeEx(x, y) == colour ? Line(tx, ty, x, y) : 0;
                         if (line == n || (n == 0 && line < 3)) return new[] { x, y, d };
                     }
             return null;

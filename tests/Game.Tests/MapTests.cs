@@ -99,13 +99,13 @@ namespace Game.Tests
             Assert.Equal(0, EngineLoop.ExceptionCount);
         }
 
-        // stage 1 won with two stars and a score of 1234, as the board reports it
-        static Play WinStageOne()
+        // stage 1 won with a score of 1234 and one or two stars, as the board reports them
+        static Play WinStageOne(int stars = 2)
         {
             Play play = new Play().Do("frames 40", SplashPlay, "frames 90");
             GameView.GetInstance().Score = 1234;
             GameTopBannerView.GetInstance()._star1.fillAmount = 1f;
-            GameTopBannerView.GetInstance()._star2.fillAmount = 1f;
+            GameTopBannerView.GetInstance()._star2.fillAmount = stars - 1;
             GameView.GetInstance().StageVictory();
             return play.Do("frames 200");
         }
@@ -140,6 +140,23 @@ namespace Game.Tests
             Assert.Equal(1, UserManager.GetInstance().Stage);
             Assert.Equal(StageManager.GetInstance().TargetMoves, StageManager.GetInstance().StageMoves);
             play.Do("click " + Pass + "Home", "frames 5");
+            Assert.StartsWith("label " + Pass + "Level-Label (-1136,", Shown(play, Pass + "Level-Label"));
+            Assert.Equal(0, EngineLoop.ExceptionCount);
+        }
+
+        [Fact]
+        public void OnlyNewStarsPayCoinsAndNextStopsAtTheLastStage()
+        {
+            // an unplayed stage counts as one star already
+            Play play = WinStageOne(1);
+            Assert.Equal("label " + Pass + "Reward-Label (30,-20) 0", Shown(play, Pass + "Reward-Label"));
+            Assert.Equal(200, UserManager.GetInstance().Corns);
+            Assert.NotNull(Shown(play, Pass + "Next"));
+
+            UserManager.GetInstance().Stage = MapPanel.STAGE_NUM;
+            play.Do("click " + Pass + "Next", "frames 5");
+            Assert.Equal(MapPanel.STAGE_NUM, UserManager.GetInstance().Stage);
+            Assert.Contains("已经通过所有关卡", play.Screen());
             Assert.StartsWith("label " + Pass + "Level-Label (-1136,", Shown(play, Pass + "Level-Label"));
             Assert.Equal(0, EngineLoop.ExceptionCount);
         }

@@ -19,6 +19,8 @@ namespace Game.Tests
         {
             Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
             Debug.Output = Output;
+            // the same random board each run
+            UnityEngine.Random.InitState(1);
             SceneBuilder.Build();
             Commands = new Commands(Output);
         }

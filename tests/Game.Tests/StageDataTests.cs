@@ -22,7 +22,7 @@ namespace Game.Tests
             Assert.Equal((StageManager.STAGE_MODE_GATHER, layout[row, 1], layout[row + 2, 0]), (sm.StageMode, sm.StageMoves, sm.CubeTypeCount));
             for (int i = 1; i <= 4; i++)
             {
-                Assert.Equal(layout[row + 2, i], sm.GetGatherType(i));
+                Assert.Equal((layout[row + 2, i], layout[row, 3 + i]), (sm.GetGatherType(i), sm.GetGatherTarget(i)));
                 Assert.Equal(layout[row, 3 + i] > 0, sm.GatherTargetEnable(i));
             }
             int[,] board = Board(sm);
@@ -74,6 +74,7 @@ namespace Game.Tests
             Assert.Equal(8, sm.GetGatherType(2));
             int target = sm.GetGatherTarget(2);
             Assert.Equal(target, sm.MushroomNum);
+            Random.InitState(1);
             GameView.GetInstance().GameStartFromStage(2);
             play.Do("frames 30");
             // the fill made the layout's mushrooms cubes and blanked their cells
