@@ -49,6 +49,7 @@ namespace Start
             top._movesLabel = Label(top._movesObj, "MovesLabel");
             top._movesLabel.gameObject.AddComponent<StageMovesLabel>();
             Label(banner, "GameViewScoreLabel", 0, 330).gameObject.AddComponent<GameViewScoreLabel>();
+            Label(top.gameObject, "GameScore", 250, 420).gameObject.AddComponent<GameScore>();
             top.starsObj = top._starsobj = Obj(banner, "Stars", 0, 380);
             top._starFillBar = Filled(top.starsObj, "StarFillBar", 0, 0, "starBar");
             top._star1 = Filled(top.starsObj, "Star1", -20, 0, "star");

@@ -164,10 +164,12 @@ namespace Game.Tests
         [Fact]
         public void ARoadBlockCountsDownAfterItsStageAndIsBoughtOffWithCoins()
         {
-            Play play = OnMap(40);
-            // what passing stage 40 starts
-            RoadBlockManager.GetInstance().NotifyStagePassed(40);
-            play.Do("frames 10");
+            Play play = OnMap(39);
+            UserManager.GetInstance().Stage = 40;
+            UIManager.GetInstance().ShowView(2);
+            play.Do("frames 90");
+            GameView.GetInstance().StageVictory();
+            play.Do("frames 200", "click " + Pass + "Next", "frames 100");
             string block = Map + "RoadBlocks/RoadBlock1/UnlockOption/";
             Assert.Contains(") 1 days 07:59:", Shown(play, block + "UnlockTimeLabel"));
             Assert.True(StageManager.StageLocked(41));
