@@ -40,14 +40,14 @@ namespace Game.Tests
         {
             foreach (int stage in new[] { 1, 2, 6, 14, 21, 27, 34, 82 })
             {
-                Play play = Board.Start(stage, 1);
+                Play play = Board.Start(stage, 1, 80);
                 Assert.Contains("sprite GameEngine/Anchor/PowerPanel/GameHint", play.Screen());
                 GameEngine e = GameEngine.GetInstance();
                 if (stage == 1) Assert.Equal((2, 2, 2), (e.GetCubeTypeEx(2, 3), e.GetCubeTypeEx(3, 4), e.GetCubeTypeEx(3, 5)));
                 Assert.Equal(1, PlayerPrefs.GetInt("StageTrainedRecordPrefix" + stage));
                 e.GameDestroy();
                 UIManager.GetInstance().ShowView(2);
-                play.Do("frames 300");
+                play.Do("frames 80");
                 Assert.DoesNotContain("GameHint", play.Screen());
                 Assert.Equal(0, EngineLoop.ExceptionCount);
             }
