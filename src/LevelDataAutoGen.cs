@@ -111,7 +111,6 @@ public class LevelDataAutoGen
 			}
 		}
 		target1 = this.stageAndTarget[UnityEngine.Random.Range(0, totalTargetCount), 1];
-		target1 = 86;
 		int index = UnityEngine.Random.Range(0, totalTargetCount);
 		target2 = this.stageAndTarget[index, 1];
 		loopCount = 0;

@@ -14,7 +14,7 @@ namespace Game.Tests
         {
             Play play = new Play().Do("frames 2");
             Random.InitState(1);
-            GameView.GetInstance().GameStartFromStage(7);
+            GameView.GetInstance().GameStartFromStage(35);
             play.Do("frames 40");
             GameEngine e = GameEngine.GetInstance();
             StageManager sm = StageManager.GetInstance();
@@ -53,7 +53,7 @@ namespace Game.Tests
         {
             Play play = new Play().Do("frames 2");
             Random.InitState(1);
-            GameView.GetInstance().GameStartFromStage(7);
+            GameView.GetInstance().GameStartFromStage(35);
             play.Do("frames 400");
             GameEngine e = GameEngine.GetInstance();
             int w = e.CurrentWindowStartRow, x = w, y = 0;

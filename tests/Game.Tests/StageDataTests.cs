@@ -8,7 +8,7 @@ namespace Game.Tests
 {
     public class StageDataTests
     {
-        // a generated stage (only the boss stages are hand-made) against the header it was loaded from
+        // a generated stage (only the boss and tutorial stages are hand-made) against the header it was loaded from
         [Fact]
         public void GeneratedStageLoadsAsItsLayout()
         {
@@ -46,7 +46,7 @@ namespace Game.Tests
             Assert.False(StageData.GetInstance().IsBosstage(99));
         }
 
-        // stage 3 has no arrows and stage 2 has some: what one stage had doesn't stay in the next
+        // stage 3 has no arrows and stage 4 has some: what one stage had doesn't stay in the next
         [Fact]
         public void StageLoadsTheSameAgain()
         {
@@ -55,7 +55,7 @@ namespace Game.Tests
             sm.GotoStage(3);
             int[,] first = Board(sm);
             bool[,] arrows = Arrows(sm);
-            sm.GotoStage(2);
+            sm.GotoStage(4);
             Assert.Contains(true, Arrows(sm).Cast<bool>());
             sm.GotoStage(3);
             Assert.Equal(first, Board(sm));
@@ -70,17 +70,17 @@ namespace Game.Tests
         {
             Play play = new Play().Do("frames 2");
             StageManager sm = StageManager.GetInstance();
-            sm.GotoStage(2);
+            sm.GotoStage(4);
             Assert.Equal(8, sm.GetGatherType(2));
             int target = sm.GetGatherTarget(2);
             Assert.Equal(target, sm.MushroomNum);
             Random.InitState(1);
-            GameView.GetInstance().GameStartFromStage(2);
+            GameView.GetInstance().GameStartFromStage(4);
             play.Do("frames 30");
             // the fill made the layout's mushrooms cubes and blanked their cells
             Assert.Equal((0, target, target), (sm.MushroomNum, sm.GetGatherTarget(2), GameEngine.GetInstance().GetMushroomNum()));
             Assert.Equal(0, sm.GetGatherNum(2));
-            sm.GotoStage(2);
+            sm.GotoStage(4);
             Assert.Equal(target, sm.MushroomNum);
             sm.GotoStage(100);
             sm.SetBackgroundGold(0, 0);

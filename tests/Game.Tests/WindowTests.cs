@@ -49,7 +49,7 @@ namespace Game.Tests
         [Fact]
         public void OutOfMovesPlayOnThenGiveUpAndReplay()
         {
-            Play play = Stage(4);
+            Play play = Stage(24);
             LastMove(play);
             Assert.True(Shows(play, "OutMovesWindow"));
             play.Do("click " + W + "OutMovesWindow(Clone)/PlayOn", "frames 30");
@@ -64,7 +64,7 @@ namespace Game.Tests
 
             play.Do("click " + W + "OutMovesWindow(Clone)/Close", "frames 300");
             Assert.False(Shows(play, "OutMovesWindow"));
-            Assert.Contains(W + "StageFailedWindow(Clone)/level-Label (0,260) 4", play.Screen());
+            Assert.Contains(W + "StageFailedWindow(Clone)/level-Label (0,260) 24", play.Screen());
             play.Do("click " + W + "StageFailedWindow(Clone)/Replay", "frames 120");
             Assert.False(Shows(play, "StageFailedWindow"));
             Assert.Equal(1, UIManager.GetInstance().CurrentView());
