@@ -49,12 +49,10 @@ namespace Game.Tests
                 if (stage == 1) Assert.Equal((2, 2, 2), (e.GetCubeTypeEx(2, 3), e.GetCubeTypeEx(3, 4), e.GetCubeTypeEx(3, 5)));
                 Assert.Equal(1, PlayerPrefs.GetInt("StageTrainedRecordPrefix" + stage));
                 int moves = StageManager.GetInstance().StageMoves;
-                // stage 2's swap completes four in row 2, but the cascade after it stalls today
-                // (cubes stay pending destroy), so only its colours are checked
-                if (stage == 2) Assert.Equal((2, 2, 2, 2), (e.GetCubeTypeEx(3, 3), e.GetCubeTypeEx(2, 2), e.GetCubeTypeEx(2, 4), e.GetCubeTypeEx(2, 5)));
-                else Board.Swipe(play, swaps[i, 0], swaps[i, 1], swaps[i, 2]);
-                play.Do("frames 300");
-                Assert.Equal(stage == 2 ? moves : moves - 1, StageManager.GetInstance().StageMoves);
+                Board.Swipe(play, swaps[i, 0], swaps[i, 1], swaps[i, 2]);
+                // stage 2's four in a line cascades for about 320 frames
+                play.Do("frames 400");
+                Assert.Equal(moves - 1, StageManager.GetInstance().StageMoves);
                 e.GameDestroy();
                 UIManager.GetInstance().ShowView(2);
                 play.Do("frames 80");
