@@ -34,12 +34,6 @@ namespace Game.Tests
             SceneBuilder.Build();
         }
 
-        // the screen line of a visible widget, or null
-        static string Shown(Play play, string path)
-        {
-            return play.Screen().Split('\n').FirstOrDefault(l => l.Substring(l.IndexOf(' ') + 1).StartsWith(path + " ("));
-        }
-
         [Fact]
         public void SplashPlayStartsStageOneFirstThenOpensTheMapAndItsMenuGoesBack()
         {
@@ -53,10 +47,10 @@ namespace Game.Tests
             Restart();
             play.Do("frames 40", SplashPlay, "frames 70");
             Assert.Equal(1, UIManager.GetInstance().CurrentView());
-            Assert.Equal("label " + Map + "Stage1/stageLabel (-100,-270) 1", Shown(play, Map + "Stage1/stageLabel"));
+            Assert.Equal("label " + Map + "Stage1/stageLabel (-100,-270) 1", play.Shown(Map + "Stage1/stageLabel"));
             play.Do("click UI2DRoot/Camera/MainView/Top/BackSplash", "frames 70");
             Assert.Equal(13, UIManager.GetInstance().CurrentView());
-            Assert.Equal("sprite UI2DRoot/Camera/SplashView/Play (0,-200) Play", Shown(play, "UI2DRoot/Camera/SplashView/Play"));
+            Assert.Equal("sprite UI2DRoot/Camera/SplashView/Play (0,-200) Play", play.Shown("UI2DRoot/Camera/SplashView/Play"));
             Assert.Equal(0, EngineLoop.ExceptionCount);
         }
 
@@ -64,22 +58,22 @@ namespace Game.Tests
         public void MapNodesShowTheRecordsAndAnUnlockedOneOpensItsDescription()
         {
             Play play = OnMap(2, 3, 2);
-            Assert.EndsWith("StageStar3", Shown(play, Map + "Stage1/stageBg"));
-            Assert.EndsWith("StageStar2", Shown(play, Map + "Stage2/stageBg"));
-            Assert.EndsWith("StageOff", Shown(play, Map + "Stage4/stageBg"));
+            Assert.EndsWith("StageStar3", play.Shown(Map + "Stage1/stageBg"));
+            Assert.EndsWith("StageStar2", play.Shown(Map + "Stage2/stageBg"));
+            Assert.EndsWith("StageOff", play.Shown(Map + "Stage4/stageBg"));
 
             play.Do("click " + Map + "Stage2", "frames 20");
-            Assert.Equal("label " + View + "Level-Label (0,330) Level 2", Shown(play, View + "Level-Label"));
-            Assert.NotNull(Shown(play, View + "Star2"));
-            Assert.Null(Shown(play, View + "Star3"));
-            string target = Shown(play, View + "Targets/TargetGather/gathergrid/gatherItem1/gatherLabel1");
+            Assert.Equal("label " + View + "Level-Label (0,330) Level 2", play.Shown(View + "Level-Label"));
+            Assert.NotNull(play.Shown(View + "Star2"));
+            Assert.Null(play.Shown(View + "Star3"));
+            string target = play.Shown(View + "Targets/TargetGather/gathergrid/gatherItem1/gatherLabel1");
             Assert.EndsWith(") " + StageManager.GetInstance().GetGatherTarget(1), target);
             Assert.Contains(",70) ", target);
 
             play.Do("click " + View + "Close", "frames 20");
-            Assert.StartsWith("label " + View + "Level-Label (1136,", Shown(play, View + "Level-Label"));
+            Assert.StartsWith("label " + View + "Level-Label (1136,", play.Shown(View + "Level-Label"));
             play.Do("click " + Map + "Stage4", "frames 20");
-            Assert.StartsWith("label " + View + "Level-Label (1136,", Shown(play, View + "Level-Label"));
+            Assert.StartsWith("label " + View + "Level-Label (1136,", play.Shown(View + "Level-Label"));
             Assert.Equal(2, UserManager.GetInstance().Stage);
             Assert.Equal(0, EngineLoop.ExceptionCount);
         }
@@ -92,10 +86,10 @@ namespace Game.Tests
             Assert.Null(Commands.Find(Buy));
 
             play.Do("click " + View + "Close", "frames 20", "click " + Map + "Stage3", "frames 20", "click " + View + "Boosters/Booster1", "frames 20");
-            Assert.Null(Shown(play, View + "Boosters/Booster1/duihao"));
+            Assert.Null(play.Shown(View + "Boosters/Booster1/duihao"));
             play.Do("click " + Buy + "/Buy", "frames 20");
             Assert.Equal(22, UserManager.GetInstance().Diamonds);
-            Assert.NotNull(Shown(play, View + "Boosters/Booster1/duihao"));
+            Assert.NotNull(play.Shown(View + "Boosters/Booster1/duihao"));
             Assert.Equal(0, EngineLoop.ExceptionCount);
         }
 
@@ -114,9 +108,9 @@ namespace Game.Tests
         public void AWinShowsThePassPanelSavesTheRecordsAndNextOpensTheNextStage()
         {
             Play play = WinStageOne();
-            Assert.Equal("sprite " + Pass + "Stars/Star2 (0,220) BigStar", Shown(play, Pass + "Stars/Star2"));
-            Assert.EndsWith("BigStarOff", Shown(play, Pass + "Stars/Star3"));
-            Assert.Equal("label " + Pass + "Reward-Label (30,-20) 100", Shown(play, Pass + "Reward-Label"));
+            Assert.Equal("sprite " + Pass + "Stars/Star2 (0,220) BigStar", play.Shown(Pass + "Stars/Star2"));
+            Assert.EndsWith("BigStarOff", play.Shown(Pass + "Stars/Star3"));
+            Assert.Equal("label " + Pass + "Reward-Label (30,-20) 100", play.Shown(Pass + "Reward-Label"));
             Assert.Equal(2, PlayerPrefs.GetInt("StarLockRecord1"));
             Assert.Equal(1234, PlayerPrefs.GetInt("StarScoreRecord1"));
             Assert.Equal(1, PlayerPrefs.GetInt("HighestStageRecord"));
@@ -124,8 +118,8 @@ namespace Game.Tests
 
             play.Do("click " + Pass + "Next", "frames 100");
             Assert.False(StageManager.StageLocked(2));
-            Assert.Equal("label " + View + "Level-Label (0,330) Level 2", Shown(play, View + "Level-Label"));
-            Assert.StartsWith("label " + Pass + "Level-Label (-1136,", Shown(play, Pass + "Level-Label"));
+            Assert.Equal("label " + View + "Level-Label (0,330) Level 2", play.Shown(View + "Level-Label"));
+            Assert.StartsWith("label " + Pass + "Level-Label (-1136,", play.Shown(Pass + "Level-Label"));
             Assert.Equal(0, EngineLoop.ExceptionCount);
         }
 
@@ -140,7 +134,7 @@ namespace Game.Tests
             Assert.Equal(1, UserManager.GetInstance().Stage);
             Assert.Equal(StageManager.GetInstance().TargetMoves, StageManager.GetInstance().StageMoves);
             play.Do("click " + Pass + "Home", "frames 5");
-            Assert.StartsWith("label " + Pass + "Level-Label (-1136,", Shown(play, Pass + "Level-Label"));
+            Assert.StartsWith("label " + Pass + "Level-Label (-1136,", play.Shown(Pass + "Level-Label"));
             Assert.Equal(0, EngineLoop.ExceptionCount);
         }
 
@@ -149,15 +143,15 @@ namespace Game.Tests
         {
             // an unplayed stage counts as one star already
             Play play = WinStageOne(1);
-            Assert.Equal("label " + Pass + "Reward-Label (30,-20) 0", Shown(play, Pass + "Reward-Label"));
+            Assert.Equal("label " + Pass + "Reward-Label (30,-20) 0", play.Shown(Pass + "Reward-Label"));
             Assert.Equal(200, UserManager.GetInstance().Corns);
-            Assert.NotNull(Shown(play, Pass + "Next"));
+            Assert.NotNull(play.Shown(Pass + "Next"));
 
             UserManager.GetInstance().Stage = MapPanel.STAGE_NUM;
             play.Do("click " + Pass + "Next", "frames 5");
             Assert.Equal(MapPanel.STAGE_NUM, UserManager.GetInstance().Stage);
             Assert.Contains("已经通过所有关卡", play.Screen());
-            Assert.StartsWith("label " + Pass + "Level-Label (-1136,", Shown(play, Pass + "Level-Label"));
+            Assert.StartsWith("label " + Pass + "Level-Label (-1136,", play.Shown(Pass + "Level-Label"));
             Assert.Equal(0, EngineLoop.ExceptionCount);
         }
 
@@ -171,13 +165,13 @@ namespace Game.Tests
             GameView.GetInstance().StageVictory();
             play.Do("frames 200", "click " + Pass + "Next", "frames 100");
             string block = Map + "RoadBlocks/RoadBlock1/UnlockOption/";
-            Assert.Contains(") 1 days 07:59:", Shown(play, block + "UnlockTimeLabel"));
+            Assert.Contains(") 1 days 07:59:", play.Shown(block + "UnlockTimeLabel"));
             Assert.True(StageManager.StageLocked(41));
 
             play.Do("click " + block + "Unlock", "frames 10");
             Assert.False(StageManager.StageLocked(41));
             Assert.Equal(180, UserManager.GetInstance().Corns);
-            Assert.Null(Shown(play, block + "UnlockTimeLabel"));
+            Assert.Null(play.Shown(block + "UnlockTimeLabel"));
             Assert.Equal(0, EngineLoop.ExceptionCount);
         }
 
@@ -193,7 +187,7 @@ namespace Game.Tests
             Restart();
             play.Do("frames 40", SplashPlay, "frames 70");
             Assert.Equal(3, StageManager.HighestStage);
-            Assert.EndsWith("StageStar2", Shown(play, Map + "Stage2/stageBg"));
+            Assert.EndsWith("StageStar2", play.Shown(Map + "Stage2/stageBg"));
             Assert.Equal(250, UserManager.GetInstance().Corns);
             Assert.Equal(22, UserManager.GetInstance().Diamonds);
             Assert.Equal(7, GameBottomBannerView.GetInstance().Boost1Num);

@@ -31,6 +31,14 @@ namespace Game.Tests
             return this;
         }
 
+        // the screen line of a visible widget at this path, or null
+        public string Shown(string path)
+        {
+            foreach (string l in Screen().Split('\n'))
+                if (l.Substring(l.IndexOf(' ') + 1).StartsWith(path + " (")) return l;
+            return null;
+        }
+
         public string Screen()
         {
             StringWriter w = new StringWriter();

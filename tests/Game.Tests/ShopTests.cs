@@ -32,7 +32,7 @@ namespace Game.Tests
         // what the screen shows at a path: a label's text or a sprite's name; null when not shown
         static string Shown(Play play, string path)
         {
-            string line = play.Screen().Split('\n').FirstOrDefault(l => l.Contains(" " + path + " ("));
+            string line = play.Shown(path);
             return line == null ? null : line.Substring(line.IndexOf(") ") + 2);
         }
 

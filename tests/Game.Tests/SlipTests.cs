@@ -58,7 +58,7 @@ namespace Game.Tests
             GameEngine e = GameEngine.GetInstance();
             int w = e.CurrentWindowStartRow, x = w, y = 0;
             Assert.True(w > 0);
-            while (x < w + 9 && !Enumerable.Range(y, 5).All(j => Plain(e, x, j))) if (++y > e.colum - 5) { y = 0; x++; }
+            while (x < w + 9 && !Enumerable.Range(y, 5).All(j => Board.Plain(x, j))) if (++y > e.colum - 5) { y = 0; x++; }
             Assert.True(x < w + 9);
             int colour = e.GetCubeTypeEx(x, y);
             for (int j = y; j < y + 5; j++)
@@ -66,18 +66,12 @@ namespace Game.Tests
                 e.GetCubeScriptWithTarget(x, j).SetCubeType(colour);
                 e.NotifyCubeTypeChangedNoCheck(x, j, colour, e.GetCubeScriptWithTarget(x, j));
             }
-            GameCube[] hit = Object.FindObjectsOfType<GameCube>().Where(c => c.GetCubeType() == colour && Plain(e, c.GetCOX(), c.GetCOY()) && c.GetCOX() >= w && c.GetCOX() < w + 9 && c.GetCOX() != x).ToArray();
+            GameCube[] hit = Object.FindObjectsOfType<GameCube>().Where(c => c.GetCubeType() == colour && Board.Plain(c.GetCOX(), c.GetCOY()) && c.GetCOX() >= w && c.GetCOX() < w + 9 && c.GetCOX() != x).ToArray();
             Assert.Contains(hit, c => c.GetCOY() < w);
             e.CheckDisappearAll();
             play.Do("frames 300");
             Assert.All(hit, c => Assert.True(c == null));
             Assert.Equal(0, EngineLoop.ExceptionCount);
-        }
-
-        static bool Plain(GameEngine e, int x, int y)
-        {
-            int t = e.GetCubeTypeEx(x, y);
-            return t >= 1 && t <= 6 && e.IsMovableCube(x, y) && !e.IsCubeChained(x, y);
         }
 
         static int Particles()
