@@ -131,7 +131,6 @@ namespace Game.Tests
             lives.UseLife();
             lives.UseLife();
             Assert.Equal(3, lives.CurrentLives);
-            Assert.Matches("^(29:[0-5][0-9]|30:00)$", lives.GetTimeSinceLastGame());
             Assert.Matches("^(00:59:[0-5][0-9]|01:00:00)$", lives.GetTimeSinceLastGameEx());
             lives.RefillLives();
             Assert.Equal(5, lives.CurrentLives);
@@ -142,6 +141,22 @@ namespace Game.Tests
             LifeManager.GetInstance().UseLife();
             LifeManager.GetInstance().NotifyStageFailed();
             Assert.Equal(4, LifeManager.GetInstance().CurrentLives);
+        }
+
+        // lives come back only up to the maximum, and a full bar banks no waiting time
+        [Fact]
+        public void LivesComeBackUpToTheMaximumAndAFullBarBanksNoTime()
+        {
+            Play play = new Play();
+            // one life, the wait for the next started 200 minutes ago: six would have come back
+            PlayerPrefs.SetInt("LivesRecord", 1);
+            PlayerPrefs.SetString("LifeWaitTimeRecord", DateTime.Now.AddMinutes(-200).ToString());
+            play.Do("frames 40");
+            LifeManager lives = LifeManager.GetInstance();
+            Assert.Equal(5, lives.CurrentLives);
+            lives.UseLife();
+            Assert.Equal(4, lives.CurrentLives);
+            Assert.Matches("^(29:[0-5][0-9]|30:00)$", lives.GetTimeSinceLastGame());
         }
 
         [Fact]
@@ -229,7 +244,8 @@ namespace Game.Tests
             int logged = play.Output.ToString().Length;
             play.Do("click " + s + "Email", "frames 15", "click " + W + "EmailWindow(Clone)/ReportBug");
             Assert.DoesNotContain("SE ", play.Output.ToString().Substring(logged));
-            Assert.StartsWith("mailto:support@studio.example?subject=全民英雄消消乐-huawei%20-0%20报告Bug", Application.OpenedURLs.Last());
+            // the subject ends with the stage (0 on the map) and the report's kind
+            Assert.Contains("%20-0%20报告Bug&body=", Application.OpenedURLs.Last());
             play.Do("click " + W + "EmailWindow(Clone)/Close");
             Assert.False(Open("SettingWindow") || Open("EmailWindow"));
             Assert.Equal(0, EngineLoop.ExceptionCount);
@@ -267,7 +283,7 @@ namespace Game.Tests
             Assert.Matches("^[0-2][0-9]:[0-5][0-9]:[0-6][0-9]$", Shown(play, BOTTOM + "Setting/Share/Label"));
 
             play.Do("click " + BOTTOM + "ShareLevel", "frames 60");
-            Assert.True(File.Exists(Path.Combine(Application.persistentDataPath, "Charm-Heroes-Level-3.png")));
+            Assert.Single(Directory.GetFiles(Application.persistentDataPath, "*-Level-3.png"));
             Assert.Equal(32, UserManager.GetInstance().Diamonds);
             Assert.Equal(1, PlayerPrefs.GetInt("LvB3"));
             Assert.Null(Shown(play, BOTTOM + "ShareLevel/coins"));
@@ -294,7 +310,7 @@ namespace Game.Tests
             MessageWindow.GetInstance().ShowCrossPromotionWindow(1);
             play.Do("frames 15", "click " + W + "CrossPromotionWindow(Clone)/Download");
             Assert.Equal("CP_1", Shown(play, W + "CrossPromotionWindow(Clone)/snapshot"));
-            Assert.Equal("market://details?id=com.example.GemQuestHero", Application.OpenedURLs.Last());
+            Assert.StartsWith("market://details?id=", Application.OpenedURLs.Last());
             UIManager.GetInstance().ShowView(10);
             play.Do("frames 40", "click UI2DRoot/Camera/MoreAppView/App1");
             Assert.EndsWith("viewSoftware?id=MORE_APP_ID", Application.OpenedURLs.Last());

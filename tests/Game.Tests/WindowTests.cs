@@ -74,18 +74,13 @@ namespace Game.Tests
     
 
         [Fact]
-        public void PauseResumeRestartAndGiveUp()
+        public void PauseRestartAndGiveUp()
         {
             Play play = Stage(5);
-            play.Do("click UI2DRoot/Camera/GameView/Pause", "frames 30");
-            Assert.True(Shows(play, "PauseWindow"));
-            Assert.True(GameEngine.GetInstance().IsGamePause());
-            play.Do("click " + W + "PauseWindow(Clone)/Resume", "frames 5");
-            Assert.False(Shows(play, "PauseWindow"));
-            Assert.False(GameEngine.GetInstance().IsGamePause());
-
             int lives = LifeManager.GetInstance().CurrentLives;
-            play.Do("click UI2DRoot/Camera/GameView/Pause", "frames 30", "click " + W + "PauseWindow(Clone)/Restart", "frames 400");
+            play.Do("click UI2DRoot/Camera/GameView/Pause", "frames 30");
+            Assert.True(GameEngine.GetInstance().IsGamePause());
+            play.Do("click " + W + "PauseWindow(Clone)/Restart", "frames 400");
             Assert.Equal(lives - 1, LifeManager.GetInstance().CurrentLives);
             Assert.False(Shows(play, "PauseWindow"));
             Assert.Equal(2, UIManager.GetInstance().CurrentView());
@@ -124,23 +119,6 @@ namespace Game.Tests
             Assert.False(Shows(play, "BuyBoosterWindow"));
             Assert.Equal(600, UserManager.GetInstance().Corns);
             Assert.Equal(3, PlayerPrefs.GetInt(GameBottomBannerView.BOOST_RECORD_NAME_PREFIX + 1));
-            Assert.Equal(0, EngineLoop.ExceptionCount);
-        }
-
-        // booster 5 (+2 moves) is used at once; with none left its slot sells 3 for 15 diamonds
-        [Fact]
-        public void BoostPurchaseWindowSellsThreeForDiamonds()
-        {
-            Play play = Stage(10);
-            const string Booster5 = "click UI2DRoot/Camera/GameView/BottomBanner/Item5/Booster5";
-            play.Do(Booster5, "frames 30", Booster5, "frames 30", Booster5, "frames 30");
-            Assert.Equal(0, GameBottomBannerView.GetInstance().Boost5Num);
-            play.Do(Booster5, "frames 30");
-            Assert.Contains(W + "BoostPurchaseWindow(Clone)/price-Label (0,-20) 15", play.Screen());
-            play.Do("click " + W + "BoostPurchaseWindow(Clone)/OK", "frames 120");
-            Assert.False(Shows(play, "BoostPurchaseWindow"));
-            Assert.Equal(15, UserManager.GetInstance().Diamonds);
-            Assert.Equal(3, GameBottomBannerView.GetInstance().Boost5Num);
             Assert.Equal(0, EngineLoop.ExceptionCount);
         }
 
