@@ -32,6 +32,9 @@ namespace Start
             // the hand walks over cells in the board's coordinates, in front of the cubes
             Sprite(engine._powerPanel.gameObject, "GameHint", 0, 0, "hand").gameObject.AddComponent<GameHint>();
             engine.cubePrefab = BuildCubePrefab();
+            // a star that shrinks onto a filled banner star, then shows it
+            engine.starScaleOutPrefab = Sprite(Prefab("StarScaleOut"), "star").gameObject;
+            engine.starScaleOutPrefab.AddComponent<StarScaleOutEffect>();
             // the row and column boosters: a piece that runs along the tapped cube's row or column
             engine.booster2Prefab = Sprite(Prefab("RowBooster"), "PropItem2").gameObject;
             engine.booster2Prefab.AddComponent<Props3Script>();

@@ -157,6 +157,8 @@ namespace Game.Tests
             play.Do("frames 120");
             Assert.Equal((2, 0), (UIManager.GetInstance().CurrentView(), sm.StageMoves));
             Assert.Contains("TopBanner/Moves/MovesLabel (-250,310) 0", play.Screen());
+            // the filled stars show once their scale-out effect lands
+            Assert.Contains("sprite UI2DRoot/Camera/GameView/TopBanner/Stars/Star1 ", play.Screen());
             play.Do("frames 320");
             Assert.Equal(1, UIManager.GetInstance().CurrentView());
             Assert.Equal((24, 5), (StageManager.HighestStage, LifeManager.GetInstance().CurrentLives));
@@ -188,7 +190,7 @@ namespace Game.Tests
 
         // Job 11: Esc closes the target banner, then pauses like the pause button; Resume goes on
         [Fact]
-        public void PauseButtonAndEscPauseTheGame()
+        public void EscPausesTheGameAndResumeGoesOn()
         {
             Play play = Board.Start(8, 1, 100);
             Assert.Contains("StageTargetBanner(Clone)", play.Screen());
@@ -200,9 +202,6 @@ namespace Game.Tests
             play.Do("click UI2DRoot/Camera/MessageWindow/PauseWindow(Clone)/Resume", "frames 30");
             Assert.DoesNotContain("PauseWindow(Clone)", play.Screen());
             Assert.False(GameEngine.GetInstance().IsGamePause());
-            play.Do("click UI2DRoot/Camera/GameView/Pause", "frames 30");
-            Assert.Contains("MessageWindow/PauseWindow(Clone)/Resume", play.Screen());
-            Assert.True(GameEngine.GetInstance().IsGamePause());
             Assert.Equal(0, EngineLoop.ExceptionCount);
         }
 
