@@ -21,6 +21,7 @@ public class StageReplayButton : MonoBehaviour {
 		StageDescPanel.GetInstance().PanelPreload();
 		StageTargetObj.GetInstance().UpdateTarget();
 		
-		UIManager.GetInstance().ShowView(UIViewID.MainView);
+		MainView.GetInstance().HideStagePassView();
+		MainView.GetInstance().ShowStageView();
 	}
 }
