@@ -124,7 +124,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void ThePassPanelsReplayReloadsTheSameStageAndHomeClosesThePanel()
+        public void ThePassPanelsReplayOpensTheSameStagesDescription()
         {
             Play play = WinStageOne();
             // the moves the won game used
@@ -133,9 +133,24 @@ namespace Game.Tests
             Assert.Equal(1, UIManager.GetInstance().CurrentView());
             Assert.Equal(1, UserManager.GetInstance().Stage);
             Assert.Equal(StageManager.GetInstance().TargetMoves, StageManager.GetInstance().StageMoves);
-            play.Do("click " + Pass + "Home", "frames 5");
+            Assert.Equal("label " + View + "Level-Label (0,330) Level 1", play.Shown(View + "Level-Label"));
             Assert.StartsWith("label " + Pass + "Level-Label (-1136,", play.Shown(Pass + "Level-Label"));
             Assert.Equal(0, EngineLoop.ExceptionCount);
+        }
+
+        [Fact]
+        public void ThePassPanelsHomeClosesThePanelAndOpensTheNextStageForGood()
+        {
+            Play play = WinStageOne();
+            play.Do("click " + Pass + "Home", "frames 100");
+            Assert.StartsWith("label " + Pass + "Level-Label (-1136,", play.Shown(Pass + "Level-Label"));
+            Assert.False(StageManager.StageLocked(2));
+            Assert.DoesNotMatch("StageOff$", play.Shown(Map + "Stage2/stageBg"));
+            Assert.Equal(0, EngineLoop.ExceptionCount);
+
+            Restart();
+            play.Do("frames 40", SplashPlay, "frames 70", "click " + Map + "Stage2", "frames 20");
+            Assert.Equal("label " + View + "Level-Label (0,330) Level 2", play.Shown(View + "Level-Label"));
         }
 
         [Fact]
