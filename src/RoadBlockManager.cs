@@ -91,6 +91,12 @@ public class RoadBlockManager : MonoBehaviour {
 				if((now.Subtract(oldTime)).TotalHours >= BLOCK_CD_TIME_BY_HOURS)
 				{
 					blocksStatus[i-1] = BLOCK_STATUS_UNLOCKED;
+					// A wait that ended while the game was closed opens the stage behind the block
+					// (block 1 stands after stage 40, block 2 after 60 …).
+					if(StageManager.HighestStage == 20 + 20 * i)
+					{
+						StageManager.SetStageLocked(StageManager.HighestStage+1, false);
+					}
 				}
 				else
 				{
@@ -160,6 +166,7 @@ public class RoadBlockManager : MonoBehaviour {
 					
 					
 					StageManager.SetStageLocked(StageManager.HighestStage+1, false); // unlock stage.
+					MapPanel.GetInstance().UpdateStageStatus(StageManager.HighestStage+1);
 					// redirect
 					FacebookPlayer.GetInstance().GotoStage(StageManager.HighestStage+1);
 				}				

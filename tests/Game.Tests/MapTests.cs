@@ -190,6 +190,29 @@ namespace Game.Tests
             Assert.Equal(0, EngineLoop.ExceptionCount);
         }
 
+        // a block's 32 hours open the stage behind it, whether they end while the game is closed or
+        // while the map is shown
+        [Fact]
+        public void ARoadBlocksWaitOpensTheStageBehindIt()
+        {
+            Play play = OnMap(40);
+            PlayerPrefs.SetString("BlockCDTimeRecordPrefix1", DateTime.Now.AddHours(-33).ToString());
+            Restart();
+            play.Do("frames 40", SplashPlay, "frames 70");
+            Assert.False(StageManager.StageLocked(41));
+            Assert.DoesNotMatch("StageOff$", play.Shown(Map + "Stage41/stageBg"));
+
+            StageManager.HighestStage = 60;
+            PlayerPrefs.SetString("BlockCDTimeRecordPrefix2", DateTime.Now.AddHours(-32).AddSeconds(1).ToString());
+            RoadBlockManager.GetInstance().ReadRecords();
+            Assert.EndsWith("StageOff", play.Shown(Map + "Stage61/stageBg"));
+            System.Threading.Thread.Sleep(1100);
+            play.Do("frames 20");
+            Assert.False(StageManager.StageLocked(61));
+            Assert.DoesNotMatch("StageOff$", play.Shown(Map + "Stage61/stageBg"));
+            Assert.Equal(0, EngineLoop.ExceptionCount);
+        }
+
         [Fact]
         public void ProgressLastsAfterQuittingAndStartingAgain()
         {
