@@ -163,7 +163,7 @@ public class ShareManager : MonoBehaviour {
         if (isShareReady)
         {
             LifeManager.GetInstance().RefillLives();
-            MessageWindow.GetInstance().ShowWarning(MessageWindow.MESSAGE_LIFE_REFILLED);
+            MessageWindow.GetInstance().ShowWarning(MessageWindow.MESSAGE_SHARE_REWARD);
             UpdateShareTime();
         }
     }

@@ -279,7 +279,7 @@ namespace Game.Tests
             Play play = Map(() => { PlayerPrefs.SetInt("LivesRecord", 2); StageManager.HighestStage = 3; });
             play.Do("click " + BOTTOM + "Setting", "frames 20", "click " + BOTTOM + "Setting/Share", "frames 1");
             Assert.Equal("5", Shown(play, TOP + "Lives/CurrentLives"));
-            Assert.Equal("生命已充满，祝游戏愉快！", Shown(play, WARNING));
+            Assert.Equal(MessageWindow.MESSAGE_SHARE_REWARD, Shown(play, WARNING));
             Assert.Matches("^[0-2][0-9]:[0-5][0-9]:[0-6][0-9]$", Shown(play, BOTTOM + "Setting/Share/Label"));
 
             play.Do("click " + BOTTOM + "ShareLevel", "frames 60");
