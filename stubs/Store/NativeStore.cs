@@ -1,15 +1,17 @@
 /*
  * Stands in for the native in-app store plugin. No store can be reached here, so it answers as the
- * native store answers a purchase that was not paid: on the next frame it sends "FAIL" (or
- * "RESTORE-F" for a restore) to the object "GameEngine"'s PurchaseCorns, as the plugin's
- * UnitySendMessage does. Only code among the tests may set PaidAnswer, to answer a purchase paid.
- * There are never unfinished orders.
+ * native store answers a purchase that was not paid: after a second of game time, as a store takes
+ * time to answer, it sends "FAIL" (or "RESTORE-F" for a restore) to the object "GameEngine"'s
+ * PurchaseCorns, as the plugin's UnitySendMessage does. Only the tests' assembly may set
+ * PaidAnswer, to answer a purchase paid. There are never unfinished orders.
  */
 using UnityEngine;
 
 public class NativeStore : MonoBehaviour
 {
-    public static System.Func<string, string> PaidAnswer;
+    internal static System.Func<string, string> PaidAnswer;
+
+    const float ANSWER_SECONDS = 1f;
 
     string _answer;
 
@@ -36,7 +38,12 @@ public class NativeStore : MonoBehaviour
         store._answer = answer;
     }
 
-    void Update()
+    void Start()
+    {
+        Invoke("SendAnswer", ANSWER_SECONDS);
+    }
+
+    void SendAnswer()
     {
         Debug.Log("Store: answers " + _answer);
         GameObject.Find("GameEngine").SendMessage("PurchaseCorns", _answer);

@@ -47,17 +47,16 @@ namespace Game.Tests
         [Fact]
         public void DiamondShopIsAnsweredUnpaidAndDiamondsBuyCoins()
         {
-            Play play = Map().Do("click " + TOP + "Diamonds", "frames 15");
-            GameObject pack1 = Commands.Find(W + "PurchaseDiamondWindow(Clone)/PurchaseItem7/Buy");
-            UICamera.Click(pack1);
-            UICamera.Click(pack1);
+            // the store answers a second later: a second tap meanwhile is asked to wait
+            string buy = "click " + W + "PurchaseDiamondWindow(Clone)/PurchaseItem7/Buy";
+            Play play = Map().Do("click " + TOP + "Diamonds", "frames 15", buy, "frames 10", buy);
             Assert.True(IAPConnection.GetInstance().Purchasing);
             Assert.Equal("正在处理上一次购买请求，请稍候！", Shown(play, WARNING));
-            play.Do("frames 1");
+            play.Do("frames 30");
             Assert.Equal(FAILED, Shown(play, WARNING));
             Assert.False(IAPConnection.GetInstance().Purchasing);
             Assert.Equal(30, UserManager.GetInstance().Diamonds);
-            play.Do("click " + W + "PurchaseDiamondWindow(Clone)/Restore");
+            play.Do("click " + W + "PurchaseDiamondWindow(Clone)/Restore", "frames 40");
             Assert.Equal("恢复失败，请重试！", Shown(play, WARNING));
 
             play.Do("click " + W + "PurchaseDiamondWindow(Clone)/Close", "click " + TOP + "Coins", "frames 15",
@@ -77,7 +76,7 @@ namespace Game.Tests
         {
             Play play = Map().Do("click " + TOP + "Diamonds", "frames 15");
             NativeStore.PaidAnswer = id => id;
-            try { play.Do("click " + W + "PurchaseDiamondWindow(Clone)/PurchaseItem7/Buy", "frames 15"); }
+            try { play.Do("click " + W + "PurchaseDiamondWindow(Clone)/PurchaseItem7/Buy", "frames 40"); }
             finally { NativeStore.PaidAnswer = null; }
             // pack 1: 16 diamonds; a first purchase adds 30 diamonds, 500 coins and 2 lives to the maximum
             Assert.Equal(30 + 16 + 30, UserManager.GetInstance().Diamonds);
@@ -170,7 +169,7 @@ namespace Game.Tests
             string offer = W + "LimitOfferWindow(Clone)/";
             Assert.Equal("+16", Shown(play, offer + "item1/Count"));
             Assert.Equal("+250", Shown(play, offer + "item2/Count"));
-            play.Do("click " + offer + "Buy");
+            play.Do("click " + offer + "Buy", "frames 40");
             Assert.Equal(FAILED, Shown(play, WARNING));
             Assert.Equal(30, UserManager.GetInstance().Diamonds);
             play.Do("click " + offer + "Close", "click " + TOP + "FirstPurchase", "frames 15");
