@@ -1,7 +1,8 @@
 /*
  * Stands in for Unity's Android bridge (AndroidJavaObject, AndroidJavaClass, AndroidJavaRunnable).
  * There is no Java side here: each call is written to the log and answers a blank result (a new
- * object for object results, "" for strings, the default for values); nothing throws.
+ * object for object results, "" for strings, the default for values); nothing throws. A runnable
+ * handed to runOnUiThread runs at once, as the device's UI thread would run it.
  */
 using System;
 
@@ -21,6 +22,10 @@ namespace UnityEngine
         public void Call(string methodName, params object[] args)
         {
             Debug.Log("Android call " + _className + "." + methodName);
+            if (methodName == "runOnUiThread" && args.Length > 0 && args[0] is AndroidJavaRunnable)
+            {
+                ((AndroidJavaRunnable)args[0])();
+            }
         }
 
         public T Call<T>(string methodName, params object[] args)

@@ -264,7 +264,8 @@ namespace Game.Tests
             play.Do("frames 15", "click " + W + "ReviewWindow(Clone)/Rate", "frames 15");
             Assert.Equal(60, UserManager.GetInstance().Diamonds);
             Assert.Equal(1, PlayerPrefs.GetInt("ReviewRewardRecord"));
-            Assert.Contains("currentActivity.runOnUiThread", play.Output.ToString());
+            // the rating call runs on the UI thread that it is handed to
+            Assert.Matches("runOnUiThread\\n.*Android static call .*\\.UserRate\\n", play.Output.ToString());
             MessageWindow.GetInstance().ShowReviewWindow();
             play.Do("frames 15", "click " + W + "ReviewWindow(Clone)/Never", "frames 15");
             Assert.False(Open("ReviewWindow"));
