@@ -1,6 +1,6 @@
 // Stand-in for the Unity player's services: Time (a fixed step per frame), Input (fed by the start),
 // Screen, Application, Debug (to stdout), PlayerPrefs (a file under persistentDataPath) and
-// Resources (text files in Resources/ beside the build output).
+// Resources (text files in Resources/ beside the build output, blank placeholder sound clips).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -170,6 +170,11 @@ namespace UnityEngine
             }
             return new TextAsset(File.ReadAllText(file)) { name = Path.GetFileNameWithoutExtension(file) };
         }
-        public static T Load<T>(string path) where T : Object { return Load(path) as T; }
+        public static T Load<T>(string path) where T : Object
+        {
+            // no sound file ships: a clip is a blank placeholder of that name
+            if (typeof(T) == typeof(AudioClip)) return (T)(Object)new AudioClip { name = Path.GetFileName(path) };
+            return Load(path) as T;
+        }
     }
 }

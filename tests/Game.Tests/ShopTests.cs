@@ -238,11 +238,13 @@ namespace Game.Tests
             Assert.Equal("MapMuteBGMOff", Shown(play, s + "Music"));
             Assert.Equal("MapMuteSEOff", Shown(play, s + "Sound"));
             Assert.Equal(Convert.ToBase64String(new byte[] { 1, 0, 0 }), PlayerPrefs.GetString("SettingRecord"));
+            // a stage's music starts muted, and no sound plays
             MusicManager.GetInstance().PlayBGM(2, 100);
-            Assert.Equal(0f, MusicManager.GetInstance().BGMVolume);
+            AudioSource music = UnityEngine.Object.FindObjectsOfType<AudioSource>().Single(a => a.loop);
+            Assert.Equal(("BGM2", 0f), (music.clip.name, music.volume));
             int logged = play.Output.ToString().Length;
             play.Do("click " + s + "Email", "frames 15", "click " + W + "EmailWindow(Clone)/ReportBug");
-            Assert.DoesNotContain("SE ", play.Output.ToString().Substring(logged));
+            Assert.DoesNotContain(" plays SE", play.Output.ToString().Substring(logged));
             // the subject ends with the stage (0 on the map) and the report's kind
             Assert.Contains("%20-0%20报告Bug&body=", Application.OpenedURLs.Last());
             play.Do("click " + W + "EmailWindow(Clone)/Close");
