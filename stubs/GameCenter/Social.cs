@@ -52,8 +52,6 @@ namespace UnityEngine.SocialPlatforms
 
     public interface IScore
     {
-        string userID { get; }
-        string formattedValue { get; }
     }
 }
 
@@ -75,7 +73,7 @@ namespace UnityEngine.SocialPlatforms.Impl
 
     public class Score : IScore
     {
-        public string userID { get; set; }
-        public string formattedValue { get; set; }
+        public string userID { get; }
+        public string formattedValue { get; }
     }
 }

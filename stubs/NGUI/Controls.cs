@@ -63,7 +63,6 @@ public class UIPopupList : MonoBehaviour
     // a new selection calls eventReceiver's functionName with it
     public string selection
     {
-        get { return mSelectedItem; }
         set
         {
             if (mSelectedItem == value) return;
@@ -94,7 +93,6 @@ public class UIButtonColor : MonoBehaviour
     public Color defaultColor
     {
         get { Start(); return mColor; }
-        set { Start(); mColor = value; }
     }
 
     void Start()

@@ -4,7 +4,7 @@ using UnityEngine;
 
 public class UIWidget : MonoBehaviour
 {
-    public enum Pivot { TopLeft, Top, TopRight, Left, Center, Right, BottomLeft, Bottom, BottomRight }
+    public enum Pivot { Center, Bottom }
 
     public Color color = Color.white;
     public int depth;
@@ -20,7 +20,7 @@ public class UIWidget : MonoBehaviour
 
 public class UISprite : UIWidget
 {
-    public enum Type { Simple, Sliced, Tiled, Filled }
+    public enum Type { Simple, Filled }
 
     public string spriteName = "";
     public Type type = Type.Simple;
@@ -37,7 +37,7 @@ public class UIFilledSprite : UISprite { }
 
 public class UILabel : UIWidget
 {
-    public enum Effect { None, Shadow, Outline }
+    public enum Effect { None }
 
     [SerializeField] string mText = "";
     public Effect effectStyle = Effect.None;

@@ -6,9 +6,6 @@ namespace PureMVC.Interfaces
 {
     public interface INotification
     {
-        string Name { get; }
-        object Body { get; set; }
-        string Type { get; set; }
         string ToString();
     }
 
@@ -26,10 +23,6 @@ namespace PureMVC.Interfaces
 
     public interface IProxy
     {
-        string ProxyName { get; }
-        object Data { get; set; }
-        void OnRegister();
-        void OnRemove();
     }
 
     public interface IFacade : INotifier

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's rendering and media types that the scripts touch: Camera, textures,
-// materials, particles, trails, WWW (no network here), screenshots, scenes, JsonUtility and the
+// materials, particles, trails, WWW (no network here), screenshots, JsonUtility and the
 // immediate-mode GUI. Nothing is drawn.
 using System;
 using System.IO;
@@ -10,12 +10,10 @@ namespace UnityEngine
     public class Camera : Behaviour
     {
         public float orthographicSize = 1f;
-        public static Camera main { get { return Object.FindObjectOfType<Camera>(); } }
     }
 
-    public class Renderer : Component { public Material material; public bool enabled = true; }
-    public class TrailRenderer : Renderer { public float startWidth, endWidth, time; }
-    public class ParticleEmitter : Component { public bool emit = true; }
+    public class TrailRenderer : Component { public float startWidth, endWidth; }
+    public class ParticleEmitter : Component { }
 
     public class Shader : Object
     {
@@ -24,10 +22,8 @@ namespace UnityEngine
 
     public class Material : Object
     {
-        public Shader shader;
-        public Color color = Color.white;
         public Texture2D mainTexture;
-        public Material(Shader shader) { this.shader = shader; }
+        public Material(Shader shader) { }
     }
 
     public class Texture2D : Object
@@ -52,12 +48,9 @@ namespace UnityEngine
 
     public class WWW : IDisposable
     {
-        public string url;
-        public WWW(string url) { this.url = url; Debug.Log("WWW: " + url); }
-        public bool isDone { get { return true; } }
+        public WWW(string url) { Debug.Log("WWW: " + url); }
         public string error { get { return "no network"; } }
         public Texture2D texture { get { return null; } }
-        public string text { get { return ""; } }
         public void Dispose() { }
     }
 
@@ -125,12 +118,10 @@ namespace UnityEngine
     }
 }
 
+// the scripts name this namespace in a using line and call none of it
 namespace UnityEngine.SceneManagement
 {
-    public struct Scene { public string name; }
-
     public static class SceneManager
     {
-        public static Scene GetActiveScene() { return new Scene { name = "Main" }; }
     }
 }

@@ -98,11 +98,10 @@ namespace UnityEngine
 
         static void RunInvokes(MonoBehaviour mb)
         {
-            foreach (KeyValuePair<string, float[]> inv in mb._invokes.ToArray())
+            foreach (KeyValuePair<string, float> inv in mb._invokes.ToArray())
             {
-                if (inv.Value[0] > Time.time || !Runs(mb)) continue;
-                if (inv.Value[1] < 0) mb._invokes.Remove(inv);
-                else inv.Value[0] += Math.Max(inv.Value[1], Time.deltaTime);
+                if (inv.Value > Time.time || !Runs(mb)) continue;
+                mb._invokes.Remove(inv);
                 Send(mb, inv.Key);
             }
         }

@@ -22,7 +22,6 @@ namespace UnityEngine
                     mb.Call(value ? "OnEnable" : "OnDisable");
             }
         }
-        public bool isActiveAndEnabled { get { return _enabled && gameObject.activeInHierarchy; } }
     }
 
     public class Collider : Behaviour { }
@@ -34,13 +33,11 @@ namespace UnityEngine
         internal float _seconds;
         public WaitForSeconds(float seconds) { _seconds = seconds; }
     }
-    public class WaitForEndOfFrame : YieldInstruction { }
 
     public class Coroutine : YieldInstruction
     {
         internal readonly Stack<IEnumerator> _stack = new Stack<IEnumerator>();
         internal MonoBehaviour _owner;
-        internal string _name;
         internal float _wakeTime;
         internal Coroutine _waitFor;
         internal bool _done;
@@ -51,7 +48,7 @@ namespace UnityEngine
     {
         internal bool _awake, _started;
         internal readonly List<Coroutine> _coroutines = new List<Coroutine>();
-        internal readonly List<KeyValuePair<string, float[]>> _invokes = new List<KeyValuePair<string, float[]>>();
+        internal readonly List<KeyValuePair<string, float>> _invokes = new List<KeyValuePair<string, float>>();
 
         static readonly Dictionary<Type, Dictionary<string, MethodInfo[]>> _methods = new Dictionary<Type, Dictionary<string, MethodInfo[]>>();
         const BindingFlags ALL = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
@@ -93,11 +90,10 @@ namespace UnityEngine
         }
         internal bool Receive(string name, object arg) { return Call(name, arg, true); }
 
-        public Coroutine StartCoroutine(IEnumerator routine) { return StartCoroutine(routine, null); }
-        Coroutine StartCoroutine(IEnumerator routine, string name)
+        public Coroutine StartCoroutine(IEnumerator routine)
         {
             if (routine == null) return null;
-            Coroutine co = new Coroutine { _owner = this, _name = name };
+            Coroutine co = new Coroutine { _owner = this };
             co._stack.Push(routine);
             _coroutines.Add(co);
             EngineLoop.Step(co);
@@ -110,28 +106,12 @@ namespace UnityEngine
             {
                 if (!typeof(IEnumerator).IsAssignableFrom(m.ReturnType)) continue;
                 object[] args = m.GetParameters().Length == 0 ? null : new object[] { value };
-                return StartCoroutine((IEnumerator)m.Invoke(this, args), methodName);
+                return StartCoroutine((IEnumerator)m.Invoke(this, args));
             }
             Debug.LogError("Coroutine '" + methodName + "' couldn't be started!");
             return null;
         }
-        public void StopCoroutine(string methodName)
-        {
-            foreach (Coroutine co in _coroutines) if (co._name == methodName) co._done = true;
-        }
-        public void StopCoroutine(Coroutine routine) { if (routine != null) routine._done = true; }
-        public void StopCoroutine(IEnumerator routine)
-        {
-            foreach (Coroutine co in _coroutines) if (co._stack.Contains(routine)) co._done = true;
-        }
-        public void StopAllCoroutines() { foreach (Coroutine co in _coroutines) co._done = true; }
 
-        public void Invoke(string methodName, float time) { _invokes.Add(new KeyValuePair<string, float[]>(methodName, new[] { Time.time + time, -1f })); }
-        public void InvokeRepeating(string methodName, float time, float repeatRate) { _invokes.Add(new KeyValuePair<string, float[]>(methodName, new[] { Time.time + time, repeatRate })); }
-        public void CancelInvoke() { _invokes.Clear(); }
-        public void CancelInvoke(string methodName) { _invokes.RemoveAll(i => i.Key == methodName); }
-        public bool IsInvoking(string methodName) { return _invokes.Exists(i => i.Key == methodName); }
-
-        public static void print(object message) { Debug.Log(message); }
+        public void Invoke(string methodName, float time) { _invokes.Add(new KeyValuePair<string, float>(methodName, Time.time + time)); }
     }
 }

@@ -38,14 +38,6 @@ namespace UnityEngine
             if (original is GameObject) return clone;
             return clone.GetComponentAt(go.IndexOf((Component)original));
         }
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-        {
-            Object o = Instantiate(original);
-            Transform t = o is GameObject ? ((GameObject)o).transform : ((Component)o).transform;
-            t.position = position;
-            t.rotation = rotation;
-            return o;
-        }
         public static T Instantiate<T>(T original) where T : Object { return (T)Instantiate((Object)original); }
 
         public static void Destroy(Object obj) { Destroy(obj, 0f); }
@@ -54,7 +46,6 @@ namespace UnityEngine
             if (!Alive(obj)) return;
             EngineLoop.QueueDestroy(obj, t);
         }
-        public static void DestroyImmediate(Object obj) { if (Alive(obj)) EngineLoop.DestroyNow(obj); }
         public static void DontDestroyOnLoad(Object obj) { }
 
         // every live component of type T in the scene, active or not
@@ -86,8 +77,6 @@ namespace UnityEngine
         // a blank stand-in for a prefab or scene object that no scene assigned (see Placeholders)
         internal bool _placeholder;
         internal bool _inScene;
-        public string tag = "Untagged";
-        public int layer;
 
         public GameObject() : this("New Game Object") { }
         public GameObject(string name) : this(name, true) { }
@@ -122,9 +111,6 @@ namespace UnityEngine
             bool after = activeInHierarchy;
             if (before != after) EngineLoop.ActivationChanged(this, after);
         }
-        public void SetActiveRecursively(bool value) { SetActive(value); }
-
-        public bool CompareTag(string t) { return tag == t; }
 
         public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
         public Component AddComponent(Type type)
@@ -152,12 +138,6 @@ namespace UnityEngine
                 if (!c._destroyed && type.IsInstanceOfType(c)) return c;
             // the missing prefab would have held it
             if (_placeholder && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract) return AddComponent(type);
-            return null;
-        }
-        public Component GetComponent(string type)
-        {
-            foreach (Component c in _components)
-                if (!c._destroyed && c.GetType().Name == type) return c;
             return null;
         }
         public T[] GetComponents<T>() { return _components.Where(c => !c._destroyed).OfType<T>().ToArray(); }
@@ -192,7 +172,6 @@ namespace UnityEngine
             foreach (Transform child in transform._children.ToArray()) child.gameObject.Collect(list);
         }
 
-        public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
         public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
         public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
         public void SendMessage(string methodName, object value, SendMessageOptions options)
@@ -203,12 +182,6 @@ namespace UnityEngine
                     received |= ((MonoBehaviour)c).Receive(methodName, value);
             if (!received && options == SendMessageOptions.RequireReceiver)
                 Debug.LogError("SendMessage " + methodName + " has no receiver!");
-        }
-        public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-        {
-            SendMessage(methodName, value, SendMessageOptions.DontRequireReceiver);
-            foreach (Transform child in transform._children.ToArray())
-                child.gameObject.BroadcastMessage(methodName, value, SendMessageOptions.DontRequireReceiver);
         }
 
         // finds an active object in the scene by name, or by a "a/b" path from a root
@@ -266,8 +239,6 @@ namespace UnityEngine
             GameObject copy = new GameObject(name, parent == null);
             copy._activeSelf = _activeSelf;
             copy._placeholder = _placeholder;
-            copy.tag = tag;
-            copy.layer = layer;
             map[this] = copy;
             map[transform] = copy.transform;
             for (int i = 1; i < _components.Count; i++)
@@ -293,24 +264,14 @@ namespace UnityEngine
         public GameObject gameObject { get { return _gameObject; } }
         public Transform transform { get { return _gameObject.transform; } }
         public override string name { get { return _gameObject.name; } set { _gameObject.name = value; } }
-        public string tag { get { return _gameObject.tag; } set { _gameObject.tag = value; } }
 
         public T GetComponent<T>() { return _gameObject.GetComponent<T>(); }
         public Component GetComponent(Type type) { return _gameObject.GetComponent(type); }
-        public Component GetComponent(string type) { return _gameObject.GetComponent(type); }
         public T GetComponentInChildren<T>() { return _gameObject.GetComponentInChildren<T>(); }
-        public Component GetComponentInChildren(Type type) { return _gameObject.GetComponentInChildren(type); }
-        public T[] GetComponents<T>() { return _gameObject.GetComponents<T>(); }
         public T[] GetComponentsInChildren<T>() { return _gameObject.GetComponentsInChildren<T>(); }
-        public bool CompareTag(string t) { return _gameObject.CompareTag(t); }
-        public void SendMessage(string methodName) { _gameObject.SendMessage(methodName); }
-        public void SendMessage(string methodName, object value) { _gameObject.SendMessage(methodName, value); }
         public void SendMessage(string methodName, SendMessageOptions options) { _gameObject.SendMessage(methodName, options); }
         public void SendMessage(string methodName, object value, SendMessageOptions options) { _gameObject.SendMessage(methodName, value, options); }
-        public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { _gameObject.BroadcastMessage(methodName, value, options); }
     }
-
-    public enum Space { World, Self }
 
     public class Transform : Component, IEnumerable
     {
@@ -348,7 +309,6 @@ namespace UnityEngine
 
         // setting the parent keeps the world position, rotation and scale, as in Unity
         public Transform parent { get { return _parent; } set { SetParent(value, true); } }
-        public void SetParent(Transform p) { SetParent(p, true); }
         public void SetParent(Transform p, bool worldPositionStays)
         {
             if (ReferenceEquals(p, _parent)) return;
@@ -377,12 +337,9 @@ namespace UnityEngine
             foreach (Transform c in go.transform._children) SetInScene(c.gameObject, inScene);
         }
 
-        public Transform root { get { return _parent == null ? this : _parent.root; } }
         public int childCount { get { return _children.Count; } }
         public Transform GetChild(int i) { return _children[i]; }
         public IEnumerator GetEnumerator() { return _children.ToArray().GetEnumerator(); }
-        public bool IsChildOf(Transform p) { for (Transform t = this; t != null; t = t._parent) if (t == p) return true; return false; }
-        public void DetachChildren() { foreach (Transform c in _children.ToArray()) c.parent = null; }
 
         // a name or a "a/b" path below this transform; on a placeholder the missing child is made
         public Transform Find(string n)
@@ -406,7 +363,6 @@ namespace UnityEngine
             }
             return t;
         }
-        public Transform FindChild(string n) { return Find(n); }
         internal Transform FindExisting(string n)
         {
             Transform t = this;
@@ -421,17 +377,8 @@ namespace UnityEngine
             return t;
         }
 
-        public void Rotate(Vector3 eulers) { Rotate(eulers, Space.Self); }
-        public void Rotate(Vector3 eulers, Space space)
-        {
-            if (space == Space.Self) _localRotation = _localRotation * Quaternion.Euler(eulers);
-            else rotation = Quaternion.Euler(eulers) * rotation;
-        }
-        public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z), Space.Self); }
-        public void Rotate(float x, float y, float z, Space space) { Rotate(new Vector3(x, y, z), space); }
+        public void Rotate(Vector3 eulers) { _localRotation = _localRotation * Quaternion.Euler(eulers); }
         public void Rotate(Vector3 axis, float angle) { _localRotation = _localRotation * Quaternion.AngleAxis(angle, axis); }
-        public void Translate(Vector3 v) { _localPosition = _localPosition + _localRotation * v; }
-        public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
 
         internal void CopyLocal(Transform from)
         {

@@ -71,8 +71,6 @@ namespace UnityEngine
             return go.GetComponent(type);
         }
 
-        public static bool IsPlaceholder(GameObject go) { return go._placeholder; }
-
         internal static void CopyFields(Component from, Component to, Dictionary<Object, Object> map)
         {
             foreach (FieldInfo f in SerializedFields(from.GetType()))

@@ -17,13 +17,11 @@ namespace UnityEngine
         internal static void Advance() { time += deltaTime; frameCount++; }
     }
 
-    public enum KeyCode { None = 0, Escape = 27, Space = 32, Return = 13 }
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum KeyCode { None = 0, Escape = 27 }
 
     public struct Touch
     {
         public Vector2 position;
-        public TouchPhase phase;
     }
 
     public static class Input
@@ -35,7 +33,6 @@ namespace UnityEngine
 
         public static int touchCount { get { return _touchCount; } }
         public static Touch GetTouch(int index) { return _touch; }
-        public static Vector3 mousePosition { get { return _touch.position; } }
         public static bool GetKeyDown(KeyCode key) { int f; return _down.TryGetValue(key, out f) && f == Time.frameCount; }
         public static bool GetKeyUp(KeyCode key) { int f; return _up.TryGetValue(key, out f) && f == Time.frameCount; }
 
@@ -61,8 +58,6 @@ namespace UnityEngine
         public static int height = 960;
     }
 
-    public enum RuntimePlatform { Android, IPhonePlayer, LinuxPlayer }
-
     public static class Application
     {
         static string _persistentDataPath = Path.Combine(Path.GetTempPath(), "game-data");
@@ -74,7 +69,6 @@ namespace UnityEngine
             set { _persistentDataPath = value; PlayerPrefs.Load(); }
         }
         public static string dataPath { get { return persistentDataPath; } }
-        public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
         public static readonly List<string> OpenedURLs = new List<string>();
         public static bool QuitRequested;
 
@@ -90,7 +84,6 @@ namespace UnityEngine
     {
         public static TextWriter Output = Console.Out;
         public static void Log(object message) { Output.WriteLine(message); }
-        public static void LogWarning(object message) { Output.WriteLine("Warning: " + message); }
         public static void LogError(object message) { Output.WriteLine("Error: " + message); }
         public static void LogException(Exception e) { Output.WriteLine("Exception: " + e); }
     }
@@ -105,14 +98,9 @@ namespace UnityEngine
         static string FilePath { get { return Path.Combine(Application.persistentDataPath, "PlayerPrefs.txt"); } }
 
         public static int GetInt(string key, int defaultValue = 0) { object v; return Values.TryGetValue(key, out v) && v is int ? (int)v : defaultValue; }
-        public static float GetFloat(string key, float defaultValue = 0f) { object v; return Values.TryGetValue(key, out v) && v is float ? (float)v : defaultValue; }
         public static string GetString(string key, string defaultValue = "") { object v; return Values.TryGetValue(key, out v) && v is string ? (string)v : defaultValue; }
         public static void SetInt(string key, int value) { Values[key] = value; _dirty = true; }
-        public static void SetFloat(string key, float value) { Values[key] = value; _dirty = true; }
         public static void SetString(string key, string value) { Values[key] = value; _dirty = true; }
-        public static bool HasKey(string key) { return Values.ContainsKey(key); }
-        public static void DeleteKey(string key) { Values.Remove(key); _dirty = true; }
-        public static void DeleteAll() { Values.Clear(); _dirty = true; }
 
         // one line a key: type, key and value, escaped
         public static void Save()
@@ -120,9 +108,8 @@ namespace UnityEngine
             StringBuilder sb = new StringBuilder();
             foreach (KeyValuePair<string, object> kv in Values)
             {
-                string type = kv.Value is int ? "i" : kv.Value is float ? "f" : "s";
-                string value = kv.Value is float ? ((float)kv.Value).ToString("R", System.Globalization.CultureInfo.InvariantCulture) : kv.Value.ToString();
-                sb.Append(type).Append('\t').Append(Uri.EscapeDataString(kv.Key)).Append('\t').Append(Uri.EscapeDataString(value)).Append('\n');
+                string type = kv.Value is int ? "i" : "s";
+                sb.Append(type).Append('\t').Append(Uri.EscapeDataString(kv.Key)).Append('\t').Append(Uri.EscapeDataString(kv.Value.ToString())).Append('\n');
             }
             File.WriteAllText(FilePath, sb.ToString());
             _dirty = false;
@@ -140,7 +127,6 @@ namespace UnityEngine
                 if (p.Length != 3) continue;
                 string key = Uri.UnescapeDataString(p[1]), value = Uri.UnescapeDataString(p[2]);
                 if (p[0] == "i") _values[key] = int.Parse(value);
-                else if (p[0] == "f") _values[key] = float.Parse(value, System.Globalization.CultureInfo.InvariantCulture);
                 else _values[key] = value;
             }
         }
@@ -149,7 +135,6 @@ namespace UnityEngine
     public class TextAsset : Object
     {
         public string text { get; private set; }
-        public byte[] bytes { get { return Encoding.UTF8.GetBytes(text); } }
         public TextAsset(string text) { this.text = text; }
     }
 
