@@ -3,7 +3,7 @@
  * GameEngine, drops onto it and hands that tile its power type before destroying itself. Start
  * sets up a looping pulse on two light sprites and Update spins the other two. A fly call then
  * runs a chain of iTween completion callbacks, first the fly-up handler and then the fly-down
- * handler. GameEngine is told when the flight starts and, on a landing, when it stops. PowerType
+ * handler. GameEngine is told when the flight starts and when it stops, landed or not. PowerType
  * must be set before the landing, because that is the only point where it is passed to the tile.
  */
 using UnityEngine;
@@ -180,7 +180,7 @@ public class CubePowerScript : MonoBehaviour {
 				spriteLight2.depth = 60;
 				spriteLight3.depth = 60;
 				spriteLight4.alpha = 0.0f;
-				spriteLight4.transform.localRotation = sprite4OrigRotation;
+				sprite4OrigRotation = spriteLight4.transform.localRotation;
 				GameEngine.GetInstance().NotifyCubePowerFlyStarted();
 				//original golden fruit fly to random position and  dissappear.
 				iTween.ScaleTo(gameObject, iTween.Hash("scale", new Vector3(SCALE_TWEEN_TIME_3,SCALE_TWEEN_TIME_3,SCALE_TWEEN_TIME_3),
@@ -213,7 +213,8 @@ public class CubePowerScript : MonoBehaviour {
 				// spot.
 				targetCubeObj = GameEngine.GetInstance ().GetARandomFruit (out anRow, out anCol);
 				if(targetCubeObj == null){
-					Destroy(targetCubeObj);
+					GameEngine.GetInstance().NotifyCubePowerFlyStopped();
+					Destroy(gameObject);
 					return;
 				}
 				
@@ -232,9 +233,10 @@ public class CubePowerScript : MonoBehaviour {
 		}
 		
 		private void FlyDownTweenCompleteHandle(){
-				// The tile may have been destroyed during the drop; in that case the power just
-				// removes itself.
+				// The tile may have been destroyed during the drop; in that case the power tells the
+				// engine the flight stopped and removes itself.
 				if(targetCubeObj == null){
+						GameEngine.GetInstance().NotifyCubePowerFlyStopped();
 						Destroy(gameObject);
 						return;
 				}
