@@ -43,10 +43,6 @@ public class FacebookPlayer : MonoBehaviour {
 		
 		_name = PlayerPrefs.GetString(PLAYER_NAME_RECORD, "You");
 		_playerName.text = _name;
-
-		// This overwrites the saved name just read, so the label shows "me" until SetPlayerName
-		// runs.
-		_playerName.text = "me";
 		
 		_ringSprite.transform.localPosition = ( new Vector3(X_OFFSET_AMT, Y_OFFSET_AMT, _ringSprite.transform.localPosition.z) );
 		_stageParticle.transform.localPosition = ( new Vector3(X_OFFSET_PARTICLE, Y_OFFSET_PARTICLE, _stageParticle.transform.localPosition.z) );
