@@ -25,8 +25,8 @@ public class FishPower_4_1 : MonoBehaviour {
 		
 		_sprite.transform.localScale = new Vector3(STARTUP_SIZE, STARTUP_SIZE, 1);
 		_sprite.alpha = 0;
-		// Per-frame size change: (20 - 200) / 24 = -7.5 units.
-		scaleStep = 1f * (STARTUP_SIZE - END_SIZE) / PHASE_1_FRAME;
+		// Per-frame size change: (200 - 20) / 24 = 7.5 units.
+		scaleStep = 1f * (END_SIZE - STARTUP_SIZE) / PHASE_1_FRAME;
 		
 		alphaStep = 1f / PHASE_2_FRAME;
 	}
