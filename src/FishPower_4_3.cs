@@ -26,8 +26,8 @@ public class FishPower_4_3 : MonoBehaviour {
 		
 		_sprite.transform.localScale = new Vector3(STARTUP_SIZE, STARTUP_SIZE, 1);
 		_sprite.alpha = 0;
-		// (20 - 240) / 12 is about -18.3 units per frame.
-		scaleStep = 1f * (STARTUP_SIZE - END_SIZE) / PHASE_1_FRAME;
+		// (240 - 20) / 12 is about 18.3 units per frame.
+		scaleStep = 1f * (END_SIZE - STARTUP_SIZE) / PHASE_1_FRAME;
 		
 		// The fade spans 30 frames, ending at frame 42. The object is destroyed on frame 43.
 		alphaStep = 1f / PHASE_2_FRAME;
