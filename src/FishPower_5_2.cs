@@ -57,7 +57,9 @@ public class FishPower_5_2 : MonoBehaviour {
 		case 4:
 			_sprite.spriteName = "FishPower_5_43";
 			// Jumps to 600 on entering the last sprite, then keeps compounding from there.
-			_sprite.transform.localScale = new Vector3(600, 600, 1);
+			if (frameIndex % FRAME_GAP == 0) {
+				_sprite.transform.localScale = new Vector3(600, 600, 1);
+			}
 			_sprite.transform.localScale = _sprite.transform.localScale * SCALE_STEP;
 			break;
 		default:
