@@ -58,14 +58,14 @@ public class FishPower_5_3 : MonoBehaviour {
 		
 		_sprite.transform.localScale = new Vector3(startSizeX, startSizeY, 1);
 		transform.Rotate(new Vector3(0, 0, 1), startRotation);
-		// Both operands are int, so the step is truncated. With the defaults, -70 / 15 gives -4.
-		growStep1X = (endSizePhase1 - startSizeX) / PHASE_1_FRAME;
+		// The step is computed in float. With the defaults, -70 / 15 is about -4.67.
+		growStep1X = 1f * (endSizePhase1 - startSizeX) / PHASE_1_FRAME;
 		// Height that keeps the start ratio at the phase 1 width. With the defaults, 250 * 26 /
 		// 320 is about 20.3.
 		float hp1 = 1f * endSizePhase1 * startSizeY / startSizeX;
 		growStep1Y = (hp1 - startSizeY) / PHASE_1_FRAME;
 		
-		growStep2X = (endSizePhase2 - endSizePhase1) / PHASE_2_FRAME;
+		growStep2X = 1f * (endSizePhase2 - endSizePhase1) / PHASE_2_FRAME;
 		// With the defaults, 300 * 26 / 320 is about 24.4.
 		float hp2 = 1f * endSizePhase2 * startSizeY / startSizeX;
 		growStep2Y = (hp2 - hp1) / PHASE_2_FRAME;
