@@ -32,6 +32,10 @@ public class FishPower_5_4 : MonoBehaviour {
 	}
 	
 	void TweenPhase1Complete() {
+		if (targetCubeScript == null) {
+			TweenPhase2Complete();
+			return;
+		}
 		// Targets the cube's local position. It lines up with the bullet's local movement only if
 		// both share the same parent space.
 		iTween.MoveTo(gameObject, iTween.Hash("position", targetCubeScript.transform.localPosition, "time", TWEEN_2_TIME, "islocal", true, "easetype", iTween.EaseType.linear,
