@@ -633,8 +633,8 @@ public partial class GameCube : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Reports whether this windmill still needs the given piece type. Types 4 and 7 share section
-	/// 4, and types 6 and 32 to 35 share section 5.
+	/// Reports whether this windmill still needs the given piece type. Types 1 to 6 each map to
+	/// the section of the same number, as in DestroyMeWindmill.
 	/// </summary>
 	public bool IsWindmillOfCubeType(int cType)
 	{
@@ -650,18 +650,17 @@ public partial class GameCube : MonoBehaviour
 		if (cType == 3 && !_windmillSec3Flag) {
 			return true;
 		}
-		if (cType == 4 || cType == 7) {
+		if (cType == 4) {
 			if (!_windmillSec4Flag) {
 				return true;
 			}
 		}
-		// Here type 5 maps to section 6, while DestroyMeWindmill fills section 5 for type 5 and
-		// section 6 for type 6.
-		if (cType == 5 && !_windmillSec6Flag) {
+		// Matches DestroyMeWindmill, which fills section 5 for type 5 and section 6 for type 6.
+		if (cType == 5 && !_windmillSec5Flag) {
 			return true;
 		}
-		if (cType == 6 || cType == 32 || cType == 33 || cType == 34 || cType == 35) {
-			if (!_windmillSec5Flag) {
+		if (cType == 6) {
+			if (!_windmillSec6Flag) {
 				return true;
 			}
 		}
