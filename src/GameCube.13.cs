@@ -636,9 +636,10 @@ public partial class GameCube : MonoBehaviour
             _powerDestroyThisType = false;
             GameEngine.GetInstance().InvokePowerGemEx(_lastCOX,_lastCOY, 5, this);
         }
-        // _powerDestroyAll is never reset here; the flag that is reset is _powerDestroyThisType.
+        // _powerDestroyAll is reset here together with _powerDestroyThisType.
         if (_powerDestroyAll == true)
         {
+            _powerDestroyAll = false;
             _powerDestroyThisType = false;
             GameEngine.GetInstance().InvokePowerGemEx(_lastCOX, _lastCOY, 9, this);
 
