@@ -120,13 +120,19 @@ public partial class GameCube : MonoBehaviour {
 			return;
 		}
 
+		// Rotate is relative, so an existing line is first put back to its saved original rotation.
+		if ( _cubeLine != null )
+		{
+			_cubeLine.transform.localRotation = cubeLineOrigRotation;
+		}
+
 		switch ( _selectedType )
 		{
 		case 1:
 			CreateCubeLine();
 			SetCubeLineColor();
             _cubeLine.alpha = 1;
-			// Rotate is relative, so calling this twice on the same line adds the angles together.
+			// Rotate is relative to the original rotation restored above.
 			_cubeLine.transform.Rotate(new Vector3(0, 0, 1), 180); 
             _cubeLine.transform.localScale = new Vector3(GameEngine.GetInstance().tileWidth, GameEngine.GetInstance().tileWidth, 1);
 			_cubeLine.MarkAsChanged();
