@@ -931,6 +931,11 @@ public partial class GameCube : MonoBehaviour
 				break;
 
 
+			case MagicCubeProtocol.BIG_POWDER_BLUE:
+			case MagicCubeProtocol.BIG_POWDER_PINK:
+			case MagicCubeProtocol.BIG_POWDER_GREEN:
+				break;
+
 				default:
 					// Any kind not listed ends up here. Destroy removes only the UISprite
 					// component, not the Background object, and Unity carries it out after the
