@@ -83,10 +83,10 @@ public partial class GameCube : MonoBehaviour {
 		Vector3 localPositionTarget = targetCube.transform.localPosition;
 		//Left/right move
 		if(Mathf.Abs(localPositionTarget.x - transform.localPosition.x) > 1){
-			_muskMoveDirection = 1;
+			targetCube._muskMoveDirection = 1;
 		}
 		else{//up/down move
-			_muskMoveDirection = 2;
+			targetCube._muskMoveDirection = 2;
 		}
 				
 		// The sprite keeps its old local offset after reparenting, so StartMuskMove animates it
