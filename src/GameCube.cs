@@ -580,11 +580,6 @@ public partial class GameCube : MonoBehaviour
             return _matchRowFlag;
         }
         set {
-            // The row flag can only be changed while the tile is destroying; other writes are
-            // silently ignored.
-            if (!IsDestroying()) {
-                return;
-            }
             _matchRowFlag = value;
         }
     }
