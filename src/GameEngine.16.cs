@@ -830,6 +830,11 @@ public partial class GameEngine : MonoBehaviour
 		{
 			for (int yIndex = yCo - 1; yIndex <= yCo + 1; yIndex++)
 			{
+				if (xIndex < 0 || xIndex >= row || yIndex < 0 || yIndex >= colum)
+				{
+					continue;
+				}
+
 				if (StageManager.GetInstance().BackgroundMudAll(xIndex, yIndex) || StageManager.GetInstance().BackgroundWallSingle(xIndex, yIndex))
 				{
 					continue;
