@@ -778,6 +778,8 @@ public partial class GameEngine : MonoBehaviour {
 		{
             foreach (GameObject aCube in allCubes)
 			{
+				if (aCube == null)
+					continue;
 				GameCube cubeScript = (aCube.GetComponent(typeof(GameCube)) as GameCube);
 				
 				if(cubeScript.IsNonMuskCanMoveCube())
@@ -836,6 +838,8 @@ public partial class GameEngine : MonoBehaviour {
 		{
             foreach(GameObject aCube in allCubes)
 			{
+				if (aCube == null)
+					continue;
 				GameCube cubeScript = (aCube.GetComponent(typeof(GameCube)) as GameCube);
 				
 				if(cubeScript.IsNonPiggyCanMoveCube())

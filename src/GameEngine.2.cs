@@ -644,6 +644,8 @@ public partial class GameEngine : MonoBehaviour
         // and both coordinates are left at the last random try.
         if (!result) {
             foreach (GameObject gb in allCubes) {
+                if (gb == null)
+                    continue;
                 cubeScript = gb.GetComponent(typeof(GameCube)) as GameCube;
                 if (cubeScript.IsNonNormalTargetCube())
                     continue;
@@ -691,6 +693,8 @@ public partial class GameEngine : MonoBehaviour
 
         if (!result) {
             foreach (GameObject gb in allCubes) {
+                if (gb == null)
+                    continue;
                 cubeScript = gb.GetComponent(typeof(GameCube)) as GameCube;
                 if (cubeScript.IsNonNormalTargetCube())
                     continue;
@@ -735,6 +739,8 @@ public partial class GameEngine : MonoBehaviour
 
         if (!result) {
             foreach (GameObject gb in allCubes) {
+                if (gb == null)
+                    continue;
                 cubeScript = gb.GetComponent(typeof(GameCube)) as GameCube;
                 if (cubeScript.IsNonNormalTargetCube())
                     continue;

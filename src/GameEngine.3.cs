@@ -37,9 +37,11 @@ public partial class GameEngine : MonoBehaviour {
 
 		// Non-null and cube and no mud, regardless what type of cube is, even it is mud block itself as this is the last resort choosing
 		if (!found) {
-			// The scan uses allCubes order, so the fallback is deterministic, not random. Entries
-			// are dereferenced without a null check, unlike the _cubeData probe.
+			// The scan uses allCubes order, so the fallback is deterministic, not random. Null
+			// entries are skipped, as in the _cubeData probe.
 			foreach (GameObject givenObject in allCubes) {
+				if (givenObject == null)
+					continue;
 				GameCube givenObjectCube = givenObject.GetComponent(typeof(GameCube)) as GameCube;
 				if (givenObjectCube.IsNonMudTargetCube()) {
 					continue;
@@ -94,6 +96,8 @@ public partial class GameEngine : MonoBehaviour {
 		// Non-null and cube and no mud, regardless what type of cube is, even it is mud block itself as this is the last resort choosing
 		if (!found) {
 			foreach (GameObject givenObject in allCubes) {
+				if (givenObject == null)
+					continue;
 				GameCube givenObjectCube = givenObject.GetComponent(typeof(GameCube)) as GameCube;
 				if (givenObjectCube.IsNonMudTargetCube()) {
 					continue;
@@ -136,6 +140,8 @@ public partial class GameEngine : MonoBehaviour {
 
 		if (!found) {
 			foreach (GameObject givenObject in allCubes) {
+				if (givenObject == null)
+					continue;
 				GameCube givenObjectCube = givenObject.GetComponent(typeof(GameCube)) as GameCube;
 				if (givenObjectCube.IsNonNormalTargetCube() == true) {
 					continue;
@@ -182,6 +188,8 @@ public partial class GameEngine : MonoBehaviour {
 		
 		if (!found) {
 			foreach (GameObject givenObject in allCubes) {
+				if (givenObject == null)
+					continue;
 				GameCube givenObjectCube = givenObject.GetComponent(typeof(GameCube)) as GameCube;
 				if (givenObjectCube.IsNonBossTargetCube() == true) {
 					continue;
@@ -221,6 +229,8 @@ public partial class GameEngine : MonoBehaviour {
 		
 		if (!found) {
 			foreach (GameObject givenObject in allCubes) {
+				if (givenObject == null)
+					continue;
 				GameCube givenObjectCube = givenObject.GetComponent(typeof(GameCube)) as GameCube;
 				if (givenObjectCube.IsNonNormalTargetCube() == true) {
 					continue;
@@ -263,6 +273,8 @@ public partial class GameEngine : MonoBehaviour {
 		
 		if (!found) {
 			foreach (GameObject givenObject in allCubes) {
+				if (givenObject == null)
+					continue;
 				GameCube givenObjectCube = givenObject.GetComponent(typeof(GameCube)) as GameCube;
 				if (givenObjectCube.IsNonNormalTargetCube() == true) {
 					continue;
@@ -299,6 +311,8 @@ public partial class GameEngine : MonoBehaviour {
 		
 		if (!found) {
 			foreach (GameObject givenObject in allCubes) {
+				if (givenObject == null)
+					continue;
 				GameCube givenObjectCube = givenObject.GetComponent(typeof(GameCube)) as GameCube;
 				if (givenObjectCube.IsNonNormalTargetCube() == true) {
 					continue;
