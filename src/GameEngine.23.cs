@@ -932,9 +932,11 @@ public partial class GameEngine : MonoBehaviour {
 		// Caculate scores
 		CaculateAllMovesScores ();
 		
-		// When the list is empty, control goes to WaitForNextStep instead of triggering a move.
+		// When the list is empty no move is triggered; the engine's switch check runs again once
+		// the board has settled and restarts WaitForNextStep, or reshuffles a board with no move.
 		if (allPossibleMovesList.Count <= 0) {
-			StartCoroutine (WaitForNextStep ());
+			_pendingCheckIfCanSwitch = true;
+			_pendingCheckFrameIndex = 0;
 			return;
 		}
 		
@@ -983,8 +985,7 @@ public partial class GameEngine : MonoBehaviour {
 	/// <summary>
 	/// Waits until the board is idle, records its state and triggers the next DoNextStep.
 	/// _waitingForNextStepFlag keeps a single instance in the active branch. Any call made while
-	/// the flag is set only logs, including one that DoNextStep starts before this call clears the
-	/// flag.
+	/// the flag is set only logs.
 	/// </summary>
 	private IEnumerator WaitForNextStep ()
 	{
