@@ -663,7 +663,7 @@ public partial class GameEngine : MonoBehaviour {
 			v4 += DestroyCubeByMatch(xCo, yCo, matchIndex++, _lastEggScript, false, pMatchedType == 1);
 
 			i = xCo-1;            
-	        while (i >= 0)
+	        while (i >= _currentWindowStartRow)
 	        {
 					
 					if (IsCubeOfTypeExDestroying(i, yCo, v5))
