@@ -279,10 +279,10 @@ public partial class GameEngine : MonoBehaviour
                                 int searchTargetX = Random.Range(_currentWindowStartRow, _currentWindowStartRow + 9);
                                 int searchTargetY = Random.Range(0, colum);
                                 bool found = false;
-                                // 9 * colum - 1 steps visit every other cell of the window once,
+                                // 9 * colum steps visit every cell of the window once,
                                 // wrapping from the last column to the next row and from the last
                                 // row back to the first.
-                                for (int tmpIndex = 0; tmpIndex < 9 * colum - 1; tmpIndex++)
+                                for (int tmpIndex = 0; tmpIndex < 9 * colum; tmpIndex++)
                                 {
                                     // The increment happens before the test, so the starting cell
                                     // is checked last, on the final wrap. It is skipped there if
