@@ -28,6 +28,7 @@ public class GameView : MonoBehaviour {
 	void Start()
 	{
 		_instance = this;
+		_gameOverPanel = _gameoverPanel;
 
 		_pause = false;
 	}
