@@ -82,6 +82,7 @@ public class HaloManager
         dodgeAmt = 0.0f;
         attackPlusAmt = 0;
         attackSuperimposedAmt = 0;
+        attackSuperimposedAmtCurrent = 0;
         protectionAmt = 0.0f;
     }
     
@@ -94,6 +95,7 @@ public class HaloManager
         aiDodgeAmt = 0.0f;
         aiAttackPlusAmt = 0;
         aiAttackSuperimposedAmt = 0;
+        aiAttackSuperimposedAmtCurrent = 0;
         aiProtectionAmt = 0.0f;
     }
 
