@@ -110,9 +110,9 @@ public class FacebookPlayer : MonoBehaviour {
 	public void SetToStagePosIm(int targetStage)
 	{
 		Debug.Log("FacebookPlayer  SetToStagePosIm  enter stage="+targetStage);
-		if(targetStage > MapPanel.STAGE_NUM)
+		if(targetStage > MapPanel.GetInstance().stageNum)
 		{
-			targetStage=MapPanel.STAGE_NUM;
+			targetStage=MapPanel.GetInstance().stageNum;
 		}
 		
 		Vector3 t = MapPanel.GetInstance().GetStagePosition(targetStage);
@@ -135,9 +135,9 @@ public class FacebookPlayer : MonoBehaviour {
 		}
 
 		// Stage numbers past the map's last stage are clamped to it.
-		if(targetStage > MapPanel.STAGE_NUM)
+		if(targetStage > MapPanel.GetInstance().stageNum)
 		{
-			targetStage=MapPanel.STAGE_NUM;
+			targetStage=MapPanel.GetInstance().stageNum;
 		}
 		
 		Vector3 t = MapPanel.GetInstance().GetStagePosition(targetStage);	

@@ -56,7 +56,7 @@ public class MapPanel : MonoBehaviour
 	{
 		// The clip height equals the screen height in UI units and the clip width is fixed at
 		// 2000.
-		mapPanel.clipRange = new Vector4(0, 0, 2000, Screen.height * MyUIRoot.GetInstance().UICameraSize());
+		mapPanel.clipRange = new Vector4(0, mapPanel.clipRange.y, 2000, Screen.height * MyUIRoot.GetInstance().UICameraSize());
 		//适配低分辨率的
 		if (Screen.height * 2f / 3 > Screen.width) {
 			transform.parent.localPosition = new Vector3(0, 0, CAMERA_Z_BASE_DEPTH * (Screen.height * MyUIRoot.GetInstance().UICameraSize()) / 960f);
@@ -84,7 +84,7 @@ public class MapPanel : MonoBehaviour
 	
 	public void UpdateStageVisibility()
 	{
-		for (int i = 0; i < STAGE_NUM; i ++)
+		for (int i = 0; i < stageNum; i ++)
 		{
 			Vector3 pos;
 			pos = stages[i].transform.localPosition;
@@ -131,7 +131,7 @@ public class MapPanel : MonoBehaviour
 	
 	public Vector3 GetStagePosition(int targetStage)
 	{
-		if (targetStage < 1 || targetStage > STAGE_NUM) {
+		if (targetStage < 1 || targetStage > stageNum) {
 			Debug.Log("MapPanel   GetStagePosition  000");
 			return new Vector3(0, 0, 0);
 		}
@@ -143,8 +143,8 @@ public class MapPanel : MonoBehaviour
 		float offset;
 		
 		//不是玩家可选关卡直接停在最后一个关卡
-		if (targetStage > STAGE_NUM) {
-			targetStage = STAGE_NUM;
+		if (targetStage > stageNum) {
+			targetStage = stageNum;
 		}
 	
 		//越界安全判断
@@ -180,17 +180,17 @@ public class MapPanel : MonoBehaviour
 	
 	public void UpdateAllStageStatus()
 	{
-		for (int stage = 0; stage <= STAGE_NUM; stage ++) {
+		for (int stage = 0; stage <= stageNum; stage ++) {
 			UpdateStageStatus(stage);
 		}
 	}
 	
 	/// <summary>
-	/// Ignores stage numbers outside 1..STAGE_NUM.
+	/// Ignores stage numbers outside 1..stageNum.
 	/// </summary>
 	public void UpdateStageStatus(int stage)
 	{
-		if (stage < 1 || stage > STAGE_NUM) {
+		if (stage < 1 || stage > stageNum) {
 			return;
 		}
 		
