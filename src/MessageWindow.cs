@@ -409,6 +409,8 @@ public class MessageWindow : MonoBehaviour {
 	private string friendId = null;
 	
 	private string appRequestMessage;
+	
+	private Material _profileMaterial;
 
 	
 	public const int BONUS_TYPE_COINS		= 1;
@@ -1369,10 +1371,12 @@ public class MessageWindow : MonoBehaviour {
 		else if ((UserManager.GetInstance().Stage == 100) && !IsStageTrained(100)) {
 			GameEngine.GetInstance().UnCoverAllCubes();
 			ShowImageTrainingBannerEx("旁边消除可以消灭这些云怪，小心云怪会繁殖！",true, 0,0, TRAING_IMAGE_BUG);
+			SetStageTrained(100);
 			}
 		else if ((UserManager.GetInstance().Stage == 103) && !IsStageTrained(103)) {
 			GameEngine.GetInstance().UnCoverAllCubes();
 			ShowImageTrainingBannerEx("旁边消除可以消灭这些巧克力小怪物！",true, 0,0, TRAING_IMAGE_ENEMY);
+			SetStageTrained(103);
 			}
 		else if ((UserManager.GetInstance().Stage == 202) && !IsStageTrained(202)) {
 			ShowImageTrainingBannerEx("继续匹配直到数字为0来解救被困住的小伙伴。",true, 0,0, TRAING_IMAGE_TRAPPED);
@@ -1386,14 +1390,17 @@ public class MessageWindow : MonoBehaviour {
 			}
 		else if ((UserManager.GetInstance().Stage == 301) && !IsStageTrained(301)) {
 			ShowImageTrainingBannerEx("旁边消除一次点亮UFO，继续再消除一次就可以收集起来！",true, 0,0, TRAING_IMAGE_UFO);
+			SetStageTrained(301);
 			GameEngine.GetInstance().UnCoverAllCubes();
 			}
 		else if ((UserManager.GetInstance().Stage == 331) && !IsStageTrained(331)) {
 			ShowImageTrainingBannerEx("在蜂蜜罐子旁边匹配可以产出蜂蜜！",true, 0,0, TRAING_IMAGE_HONEY);
+			SetStageTrained(331);
 			GameEngine.GetInstance().UnCoverAllCubes();
 			}
 		else if ((UserManager.GetInstance().Stage == 351) && !IsStageTrained(351)) {
 			ShowImageTrainingBannerEx("保龄球桌旁边消除可以击倒保龄球瓶！",true, 0,0, TRAING_IMAGE_BOWLING);
+			SetStageTrained(351);
 			GameEngine.GetInstance().UnCoverAllCubes();
 			}
 		else {
@@ -1776,7 +1783,10 @@ public class MessageWindow : MonoBehaviour {
 		// Unity treats a null or destroyed texture as false here, so the default material is used
 		// instead.
 		if (playerTexture) {
-			profileTexture.material					= new Material(Shader.Find("Unlit/Transparent Colored"));
+			if (_profileMaterial == null) {
+				_profileMaterial = new Material(Shader.Find("Unlit/Transparent Colored"));
+				}
+			profileTexture.material					= _profileMaterial;
 			profileTexture.material.mainTexture		= playerTexture;
 			}
 		else {
