@@ -60,7 +60,7 @@ public class MyUIRoot : MonoBehaviour
 		_uiRoot = base.GetComponent(typeof(UIRoot)) as UIRoot;
 		_uiCamera = _uiRoot.transform.Find("Camera").GetComponent(typeof(UnityEngine.Camera)) as UnityEngine.Camera;
 		// Pixels become units on an orthographic camera 2 units high.
-		pixelDist = 2.0f / _uiRoot.manualHeight;
+		pixelDist = 2.0f / Screen.height;
 
 		gameEngine = GameObject.Find("GameEngine").gameObject;
 		gameAnchor = gameEngine.transform.Find("Anchor").gameObject;
