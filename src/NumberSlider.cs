@@ -22,8 +22,11 @@ public class NumberSlider : MonoBehaviour {
 	
 	void Update () {
 		
+		if (_targetValue < 0)
+			return;
+
 		// Moves 0.01 per frame, snapping within one step; sprite and slider are forced to redraw
-		// every frame.
+		// every frame once a target has been set.
 		if (Mathf.Abs (_targetValue - _slider.sliderValue) <= STEP) {
 			_slider.sliderValue = _targetValue;
 
