@@ -33,7 +33,8 @@ public class ReviewWindowOKButton : MonoBehaviour {
 		
 		// The reward is granted and recorded before the native rating call, so it does not depend
 		// on what the Java side does.
-		this.jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+		if (this.jc == null)
+			this.jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
 		
 		activity = jc.GetStatic<AndroidJavaObject>("currentActivity");
 		
