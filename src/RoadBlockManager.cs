@@ -139,16 +139,16 @@ public class RoadBlockManager : MonoBehaviour {
 				TimeSpan span = now.Subtract(blocksStartTime[i]);
 				if(span.TotalHours < BLOCK_CD_TIME_BY_HOURS)
 				{
-					// Example: 10.5 hours elapsed gives (32-10)/24 = 0 days, (31-10)%24 = 21
+					// Example: 10.5 hours elapsed gives (31-10)/24 = 0 days, (31-10)%24 = 21
 					// hours, 59-(630%60) = 29 minutes.
-					int days = (BLOCK_CD_TIME_BY_HOURS - (int)(now.Subtract(blocksStartTime[i]).TotalHours)) / 24;
+					int days = ((BLOCK_CD_TIME_BY_HOURS-1) - (int)(now.Subtract(blocksStartTime[i]).TotalHours)) / 24;
 					
 					int hours = ((RoadBlockManager.BLOCK_CD_TIME_BY_HOURS-1) - (int)(now.Subtract(blocksStartTime[i]).TotalHours)) % 24;
 					
 					int minutes = 59 - (int)(now.Subtract(blocksStartTime[i]).TotalMinutes) % 60;
 					
-					// When the elapsed seconds are a whole minute, this shows 60 instead of 00.
-					int seconds = 60 - (int)(now.Subtract(blocksStartTime[i]).TotalSeconds) % 60;
+					// Seconds count down from 59 to 00, in step with the minutes.
+					int seconds = 59 - (int)(now.Subtract(blocksStartTime[i]).TotalSeconds) % 60;
 					
 					blocksTimeLabel[i].text = days.ToString()+" days "+hours.ToString("00")+":"+minutes.ToString("00")+":"+seconds.ToString("00");
 				}
