@@ -32,5 +32,8 @@ public class ScoreFactorSplash : MonoBehaviour {
 
 	public void Splash(bool v) {
 		_splash = v;
+		if (!v && _sprite != null) {
+			_sprite.color = new Color (1, 1, 1, 1);
+		}
 	}
 }
