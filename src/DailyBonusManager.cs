@@ -57,11 +57,12 @@ public class DailyBonusManager : MonoBehaviour {
 
   public void ReadRecords(){
     for (int i = 1; i <= bonusItemsCount; i++) {
-      // A missing key reads as UNCHECK. A day with an empty saved time keeps the default DateTime.
+      // A missing key reads as UNCHECK. A day with an empty or unreadable saved time keeps the
+      // default DateTime.
       bonusItemsStatus [i] = PlayerPrefs.GetInt (BONUS_ITEM_STATUS_RECORD_PREFIX + i.ToString (), BONUS_ITEM_STATUS_UNCHECK);
       String savedLogTime = PlayerPrefs.GetString (BONUS_ITEM_CHECK_TIME_PREFIX + i.ToString (), String.Empty);
       if(!savedLogTime.Equals(String.Empty)){
-        bonusItemsCheckTime[i] = DateTime.Parse (savedLogTime);
+        DateTime.TryParse (savedLogTime, out bonusItemsCheckTime[i]);
       }
     }
 

@@ -3,7 +3,7 @@
  * the calendar day changes, and a free-continue window of FREE_CONTINUE_REWARD_TIME minutes from
  * its start. Start registers the instance and loads both timestamps; each frame Update recomputes
  * the ready flags and the hour, minute and second fields that the string getters format.
- * Timestamps are written with DateTime.ToString and read back with DateTime.Parse.
+ * Timestamps are written with DateTime.ToString and read back with DateTime.TryParse.
  */
 using UnityEngine;
 using System;
@@ -68,8 +68,8 @@ public class ShareManager : MonoBehaviour {
     }
 
     /// <summary>
-    /// An empty stored string means nothing was recorded; it falls back to the same year-2000 value
-    /// that ResetTimeRecord writes.
+    /// An empty or unreadable stored string means nothing was recorded; it falls back to the same
+    /// year-2000 value that ResetTimeRecord writes.
     /// </summary>
     public void ReadTimeRecord()
     {
@@ -78,9 +78,9 @@ public class ShareManager : MonoBehaviour {
         {
             shareTime = new System.DateTime (2000, 1, 1);
         }
-        else
+        else if (!System.DateTime.TryParse(sts, out shareTime))
         {
-            shareTime = System.DateTime.Parse(sts);
+            shareTime = new System.DateTime (2000, 1, 1);
         }
 
         sts = PlayerPrefs.GetString(FREE_CONTINUE_TIME_PREFIX, string.Empty);
@@ -88,9 +88,9 @@ public class ShareManager : MonoBehaviour {
         {
             freeContinueStartTime = new System.DateTime(2000, 1, 1);
         }
-        else
+        else if (!System.DateTime.TryParse(sts, out freeContinueStartTime))
         {
-            freeContinueStartTime = System.DateTime.Parse(sts);
+            freeContinueStartTime = new System.DateTime(2000, 1, 1);
         }
     }
 
@@ -181,6 +181,8 @@ public class ShareManager : MonoBehaviour {
             nextTimeH = 23 - now.Hour;
             nextTimeM = 59 - now.Minute;
             nextTimeS = 60 - now.Second;
+            if (nextTimeS == 60) { nextTimeS = 0; nextTimeM++; }
+            if (nextTimeM == 60) { nextTimeM = 0; nextTimeH++; }
         }
         else
         {
@@ -205,6 +207,7 @@ public class ShareManager : MonoBehaviour {
             // as 00:24:50.
             nextFREECTimeM = FREE_CONTINUE_REWARD_TIME - 1 - (int)now.Subtract(freeContinueStartTime).TotalMinutes;
 			nextFREECTimeS = 60 - (int)(now.Subtract(freeContinueStartTime).TotalSeconds % 60);
+			if (nextFREECTimeS == 60) { nextFREECTimeS = 0; nextFREECTimeM++; }
 		}
 
 	}
