@@ -24,9 +24,9 @@ public class SplashTimeBulletScript : MonoBehaviour {
 	void Update () {
 		transform.localPosition += stepAmt;
 		
-		// Each Update adds stepAmt before this check, and frameIndex first exceeds 10 on the 12th
+		// Each Update adds stepAmt before this check, and frameIndex reaches FLY_FRAMES - 1 on the 10th
 		// Update; the engine is notified and the object destroyed at that point.
-		if (frameIndex > FLY_FRAMES) {
+		if (frameIndex >= FLY_FRAMES - 1) {
 			GameEngine.GetInstance().NotifySplashAt(_targetX, _targetY);
 			
 			Destroy(this.gameObject);
