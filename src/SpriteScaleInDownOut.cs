@@ -69,11 +69,11 @@ public class SpriteScaleInDownOut : MonoBehaviour {
 		case STATE_OUT:
 			//1.向下移动
 			
-			_sprite.transform.localPosition = new Vector3(_sprite.transform.localPosition.x,_sprite.transform.localPosition.y - 1, _sprite.transform.localPosition.z);
+			_sprite.transform.localPosition = new Vector3(_sprite.transform.localPosition.x,_sprite.transform.localPosition.y - outYStep, _sprite.transform.localPosition.z);
 			
 			//2.逐渐减少alpha
 			_sprite.alpha -= outAlphaStep;
-			// Sinks one unit and loses 0.06 alpha per frame, so from 1 it is destroyed after about
+			// Sinks outYStep units and loses 0.06 alpha per frame, so from 1 it is destroyed after about
 			// 17 frames.
 			if(_sprite.alpha <= 0){
 				GameObject.Destroy (this.gameObject);

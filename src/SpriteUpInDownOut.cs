@@ -96,12 +96,12 @@ public class SpriteUpInDownOut : MonoBehaviour {
 		case STATE_OUT:
 			//1.向下移动
 			
-			_sprite.transform.localPosition = new Vector3(_sprite.transform.localPosition.x,_sprite.transform.localPosition.y - 1, _sprite.transform.localPosition.z);
+			_sprite.transform.localPosition = new Vector3(_sprite.transform.localPosition.x,_sprite.transform.localPosition.y - outYStep, _sprite.transform.localPosition.z);
 			
 			//2.逐渐减少alpha
 			_sprite.alpha -= outAlphaStep;
-			// From full alpha, 0.06 per frame removes it after about 17 frames, having sunk about
-			// 17 units.
+			// From full alpha, 0.06 per frame removes it after about 17 frames, having sunk outYStep
+			// units in each.
 			if(_sprite.alpha <= 0){
 				GameObject.Destroy (this.gameObject);
 			}

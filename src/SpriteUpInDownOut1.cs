@@ -141,11 +141,11 @@ public class SpriteUpInDownOut1 : MonoBehaviour {
 		case STATE_OUT:
 			//1.向下移动
 			
-			_sprite.transform.localPosition = new Vector3(_sprite.transform.localPosition.x,_sprite.transform.localPosition.y - 1, _sprite.transform.localPosition.z);
+			_sprite.transform.localPosition = new Vector3(_sprite.transform.localPosition.x,_sprite.transform.localPosition.y - outYStep, _sprite.transform.localPosition.z);
 			
 			//2.逐渐减少alpha
 			_sprite.alpha -= outAlphaStep;
-			// Sinks one unit and loses 0.06 alpha per frame, about 17 frames from full alpha.
+			// Sinks outYStep units and loses 0.06 alpha per frame, about 17 frames from full alpha.
 			if(_sprite.alpha <= 0){
 				GameObject.Destroy (this.gameObject);
 			}
