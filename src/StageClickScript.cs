@@ -76,8 +76,8 @@ public class StageClickScript : MonoBehaviour
 		// stages at or below the highest give alpha 1 or more.
 		int dist = _stage - StageManager.HighestStage;
 		_sprite.alpha = 1.0f - dist * STAGE_ALPHA_STEP;
-		// This overwrites the zero label alpha set for locked stages.
-		_label.alpha =  1.0f - dist * STAGE_ALPHA_STEP;
+		// Locked stages keep the zero label alpha set above.
+		_label.alpha = _locked ? 0 : 1.0f - dist * STAGE_ALPHA_STEP;
 		_sprite.MarkAsChanged();
 	}
 	
@@ -153,7 +153,7 @@ public class StageClickScript : MonoBehaviour
 		
 		int dist = _stage - StageManager.HighestStage;
 		_sprite.alpha = 1.0f - dist * STAGE_ALPHA_STEP;
-		_label.alpha =  1.0f - dist * STAGE_ALPHA_STEP;
+		_label.alpha = _locked ? 0 : 1.0f - dist * STAGE_ALPHA_STEP;
 		_sprite.MarkAsChanged();
 	}
 	
