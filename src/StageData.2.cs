@@ -414,16 +414,15 @@ public partial class StageData
     public int GetStageWallNum()
     {
         int num=0;
-        // Unlike the other counters, this one checks for a null grid itself, because its loop
-        // bounds do not come from GetStageRow(), which would otherwise return 0 and skip the loop.
+        // Unlike the other counters, this one checks for a null grid itself, although
+        // GetStageRow() would return 0 for it and skip the loop anyway.
         if(_data==null){
             return 0;
         }
-		// The row bound is the constant BACKGROUND_MUSHROOM_4 and the column bound is a fixed 9,
-		// not GetStageRow() or the grid width, so this count depends on those values matching the
-		// grid; a grid smaller than either bound throws IndexOutOfRangeException.
-		for(int k=0;k<BACKGROUND_MUSHROOM_4;k++){
-			for(int j=0;j<9;j++){
+		// The bounds come from GetStageRow() and GetStageColum(), so the scan follows the grid's
+		// own size.
+		for(int k=0;k<GetStageRow();k++){
+			for(int j=0;j<GetStageColum();j++){
                 if (_data[k, j] == 1 ||
                     _data[k, j] == 8 ||
                     _data[k, j] == 9 ||
