@@ -120,26 +120,22 @@ public partial class StageManager
 		if(IsGatherPao() && !StageData.GetInstance().HaveSoap() && !StageData.GetInstance().HaveWasher())
 		{
 			int paoTarget = StageData.GetInstance().GetStageTargetPao();
-			if(StageData.GetInstance().GetGatherType(1) == 789 && paoTarget < _gatherTarget1 && 
-			   StageData.GetInstance().HaveWasher())
+			if(StageData.GetInstance().GetGatherType(1) == 789 && paoTarget < _gatherTarget1)
 			{
 				Debug.Log("Stage " + level + " pao number wrong!====" + "target=" + paoTarget + " and gather=" + 
 				          _gatherTarget1);
 			}
-			if(StageData.GetInstance().GetGatherType(2) == 789 && paoTarget < _gatherTarget2 && 
-			   StageData.GetInstance().HaveWasher())
+			if(StageData.GetInstance().GetGatherType(2) == 789 && paoTarget < _gatherTarget2)
 			{
 				Debug.Log("Stage " + level + " pao number wrong!====" + "target=" + paoTarget + " and gather=" + 
 				          _gatherTarget2);
 			}
-			if(StageData.GetInstance().GetGatherType(3) == 789 && paoTarget < _gatherTarget3  && 
-			   StageData.GetInstance().HaveWasher())
+			if(StageData.GetInstance().GetGatherType(3) == 789 && paoTarget < _gatherTarget3)
 			{
 				Debug.Log("Stage " + level + " pao number wrong!====" + "target=" + paoTarget + " and gather=" + 
 				          _gatherTarget3);
 			}
-			if(StageData.GetInstance().GetGatherType(4) == 789 && paoTarget < _gatherTarget4  && 
-			   StageData.GetInstance().HaveWasher())
+			if(StageData.GetInstance().GetGatherType(4) == 789 && paoTarget < _gatherTarget4)
 			{
 				Debug.Log("Stage " + level + " pao number wrong!====" + "target=" + paoTarget + " and gather=" + 
 				          _gatherTarget4);
