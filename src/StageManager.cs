@@ -278,7 +278,7 @@ public partial class StageManager
     public int RescueNum
     {
         get { return _rescueNum; }
-        set { _rescueNum++; }
+        set { _rescueNum = value; }
     }
 
     //目标
