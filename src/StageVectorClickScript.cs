@@ -56,6 +56,7 @@ public class StageVectorClickScript : MonoBehaviour
 		}
 		else
 		{
+			this._label.alpha = 1f;
 			this._stars = StageManager.StageStars(this._stage);
 			this._sprite.spriteName = "StageVectorStageOn";
 			switch (this._stars)
