@@ -192,6 +192,7 @@ public class UIManager : MonoBehaviour
 			break;
 		case 6:
 			this._boostView.gameObject.SetActive(true);
+			this._boostView.transform.localPosition = new Vector3(0f, 0f, 0f);
 			break;
 		case 7:
 			this._chapterView.gameObject.SetActive(true);

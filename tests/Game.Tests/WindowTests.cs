@@ -186,8 +186,7 @@ namespace Game.Tests
 
             UIManager.GetInstance().ShowView(6);
             play.Do("frames 70", "click UI2DRoot/Camera/BoostView/Switch2", "frames 2");
-            // (ShowViewEx leaves this view where HideAllViews put it, left of the screen)
-            Assert.Matches("sprite UI2DRoot/Camera/BoostView/Switch2 .* switchOff", play.Screen());
+            Assert.Matches("sprite UI2DRoot/Camera/BoostView/Switch2 \\(160,60\\) switchOff", play.Screen());
             Assert.Matches("label UI2DRoot/Camera/BoostView/TotalPrice-Label .* 500", play.Screen());
             Assert.Equal(0, EngineLoop.ExceptionCount);
         }
