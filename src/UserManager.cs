@@ -111,9 +111,11 @@ public class UserManager {
 	public void Flush(){
 		byte[] data = new byte[RECORD_LEN];
 
-		// Copies _name.Length bytes, so a name longer than NAME_LEN, or one that encodes to more
-		// bytes than characters, would spill past the name slot.
-		BufferTool.CopyMemory(data, 0, Encoding.Default.GetBytes(_name), 0, _name.Length);
+		// Drops whole characters from the end until the encoded name fits the name slot.
+		string storedName = _name;
+		while (Encoding.Default.GetByteCount(storedName) > NAME_LEN) storedName = storedName.Substring(0, storedName.Length - 1);
+		byte[] nameBytes = Encoding.Default.GetBytes(storedName);
+		BufferTool.CopyMemory(data, 0, nameBytes, 0, nameBytes.Length);
 		BufferTool.CopyMemory(data, NAME_LEN, BitConverter.GetBytes(_highScore), 0, 4);
 		BufferTool.CopyMemory(data, 14, BitConverter.GetBytes(_stage), 0, 4);
 		BufferTool.CopyMemory(data, 18, BitConverter.GetBytes(_corns), 0, 4);
@@ -190,7 +192,7 @@ public class UserManager {
 
 	public void AddCorns(int v){
 		_corns += v;
-		// AddCorns caps at 999999, but the Corns setter caps at 99999.
+		// AddCorns caps at 999999, like the Corns setter.
 		if (_corns > 999999) {
 			_corns = 999999;
 		}
@@ -215,8 +217,8 @@ public class UserManager {
 			if(_corns < 0){
 				_corns = 0;
 			}
-			if (_corns > 99999) {
-				_corns = 99999;
+			if (_corns > 999999) {
+				_corns = 999999;
 			}
 			Flush();
             DataServerManager.GetInstance().UploadUserData();
