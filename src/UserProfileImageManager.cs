@@ -105,12 +105,17 @@ public class UserProfileImageManager : MonoBehaviour
         string url="https://graph.facebook.com/"+fid+"/picture";        
         WWW www = new WWW (url);
         // Yielding the WWW object suspends the coroutine until the download ends; a failed request
-        // is logged and never retried.
+        // is logged and saves nothing, so a later call fetches again.
         yield return www;
         Debug.Log ("RequestProfileByURLCo  www error == "+www.error);
-        if (www.texture != null) {
-			SaveProfile ("me", www.texture);
-		}            
+        if (string.IsNullOrEmpty (www.error)) {
+            Texture2D texture = www.texture;
+            if (texture != null) {
+                SaveProfile ("me", texture);
+                Destroy (texture);
+            }
+        }
+        www.Dispose ();
     }
     
     public void RequestProfileByURL (string fid, string url)
@@ -131,9 +136,14 @@ public class UserProfileImageManager : MonoBehaviour
         WWW www = new WWW (url);
         yield return www;
         Debug.Log ("MY_UserProfileImageManager RequestProfileByURLCo  www error == "+www.error);
-        if (www.texture != null) {
-        SaveProfile (fid,www.texture);
-        }            
+        if (string.IsNullOrEmpty (www.error)) {
+            Texture2D texture = www.texture;
+            if (texture != null) {
+                SaveProfile (fid, texture);
+                Destroy (texture);
+            }
+        }
+        www.Dispose ();
     }
     
     public void LoadFriendImgFromID (string fid)
