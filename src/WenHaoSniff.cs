@@ -68,6 +68,7 @@ public class WenHaoSniff : MonoBehaviour
 	{
 		// The move loop ends when sniff becomes false.
 		if (!sniff) {
+			transform.localPosition = origPosition;
 			return;
 		}
 
