@@ -104,7 +104,7 @@ public partial class GameCube : MonoBehaviour
                     }
                     else
                     {
-                        switch (sniffFallJumpScaleTimes)
+                        switch (sniffDestroyScaleTimes)
                         {
                             case 1:
                                 sniffDestroyScaleAmt -= 1.16f * Time.deltaTime;
@@ -429,11 +429,12 @@ public partial class GameCube : MonoBehaviour
         {
             return;
         }
-        // For the uniform pulse only the scale is reset, and _sniff is left at 8, so CheckSniff
-        // goes on running that case on later frames.
+        // For the uniform pulse only the scale is reset, and _sniff is cleared, so CheckSniff
+        // stops running that case on later frames.
         if (_sniff == 8)
         {
             transform.localScale = new Vector3(1f, 1f, 1f);
+            _sniff = 0;
 			return;
         }
 		
