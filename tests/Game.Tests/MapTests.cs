@@ -61,6 +61,7 @@ namespace Game.Tests
             Assert.EndsWith("StageStar3", play.Shown(Map + "Stage1/stageBg"));
             Assert.EndsWith("StageStar2", play.Shown(Map + "Stage2/stageBg"));
             Assert.EndsWith("StageOff", play.Shown(Map + "Stage4/stageBg"));
+            Assert.Null(play.Shown(Map + "Stage4/stageLabel"));
 
             play.Do("click " + Map + "Stage2", "frames 20");
             Assert.Equal("label " + View + "Level-Label (0,330) Level 2", play.Shown(View + "Level-Label"));
@@ -182,6 +183,10 @@ namespace Game.Tests
             string block = Map + "RoadBlocks/RoadBlock1/UnlockOption/";
             Assert.Contains(") 1 days 07:59:", play.Shown(block + "UnlockTimeLabel"));
             Assert.True(StageManager.StageLocked(41));
+            PlayerPrefs.SetString("BlockCDTimeRecordPrefix1", DateTime.Now.AddHours(-8.5).ToString());
+            RoadBlockManager.GetInstance().ReadRecords();
+            play.Do("frames 2");
+            Assert.Contains(") 0 days 23:29:", play.Shown(block + "UnlockTimeLabel"));
 
             play.Do("click " + block + "Unlock", "frames 10");
             Assert.False(StageManager.StageLocked(41));
@@ -221,6 +226,8 @@ namespace Game.Tests
             UserManager.GetInstance().UseDiamonds(8);
             GameBottomBannerView.GetInstance().AddBoostByNumberEx(1, 3);
             SettingManager.GetInstance().SetBGMEnable(false);
+            UserManager.GetInstance().SetUserName("一二三");
+            PlayerPrefs.SetString("PlayerNameRecord", "Ann");
 
             Restart();
             play.Do("frames 40", SplashPlay, "frames 70");
@@ -230,6 +237,8 @@ namespace Game.Tests
             Assert.Equal(22, UserManager.GetInstance().Diamonds);
             Assert.Equal(7, GameBottomBannerView.GetInstance().Boost1Num);
             Assert.False(SettingManager.GetInstance().IsBGMEnable());
+            Assert.Equal("一二三", UserManager.GetInstance().GetUserName().TrimEnd('\0'));
+            Assert.EndsWith(") Ann", play.Shown(Map + "Player-Obj/Name"));
             Assert.Equal(0, EngineLoop.ExceptionCount);
         }
     }

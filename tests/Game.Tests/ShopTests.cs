@@ -278,7 +278,8 @@ namespace Game.Tests
         [Fact]
         public void SharingRefillsLivesDailyAndPaysTwoDiamondsOncePerStage()
         {
-            Play play = Map(() => { PlayerPrefs.SetInt("LivesRecord", 2); StageManager.HighestStage = 3; });
+            // a time saved in another format reads as no share yet
+            Play play = Map(() => { PlayerPrefs.SetInt("LivesRecord", 2); StageManager.HighestStage = 3; PlayerPrefs.SetString(ShareManager.DAILY_SHARE_TIME_PREFIX, "31.12.2026 15:42:14"); });
             play.Do("click " + BOTTOM + "Setting", "frames 20", "click " + BOTTOM + "Setting/Share", "frames 1");
             Assert.Equal("5", Shown(play, TOP + "Lives/CurrentLives"));
             Assert.Equal(MessageWindow.MESSAGE_SHARE_REWARD, Shown(play, WARNING));

@@ -168,6 +168,16 @@ namespace Game.Tests
             Assert.Contains(W + "StageTargetBanner(Clone)/Label (0,60) 收集以下数量的元素来完成当前关卡\\n你有 60 步", play.Screen());
             play.Do("click " + W + "StageTargetBanner(Clone)", "frames 20");
             Assert.False(Shows(play, "StageTargetBanner"));
+
+            // stage 100's picture hint shows on its first start only
+            UserManager.GetInstance().Stage = 100;
+            for (int i = 0; i < 2; i++)
+            {
+                GameEngine.GetInstance().GameDestroy();
+                UIManager.GetInstance().ShowView(2);
+                play.Do("frames 80");
+                Assert.Equal(i == 1, Shows(play, "StageTargetBanner"));
+            }
             Assert.Equal(0, EngineLoop.ExceptionCount);
         }
 
