@@ -1,5 +1,5 @@
 /// <summary>
-/// Constants of the auto-player's move search (GameEngine.22.cs).
+/// Constants of the auto-player's move search (GameEngine.AutoTestScores.cs).
 /// </summary>
 public static class GAME_CONST
 {
