@@ -74,7 +74,7 @@ public partial class GameEngine : MonoBehaviour
     public Color tileBorderColor = Color.white;
     // Seconds between two frame-rate samples.
     public float updateInterval = 0.5f;
-    // Automated player (GameEngine.22/23).
+    // Automated player (GameEngine.AutoTestScores and GameEngine.AutoTest).
     public bool autoTest = false;
     public bool autoGenerateLevelData = false;
     public int autoTestStartLevel = 1;
