@@ -16,10 +16,10 @@ public class CubeColorMuskScript : MonoBehaviour {
 	const int STATE_SHOW = 1;
 	const float ALPHA_SPEED = 5;
 	
-	public void SetXY(int xxx, int yyy)
+	public void SetXY(int xCo, int yCo)
 	{
-		_xCo = xxx;
-		_yCo = yyy;
+		_xCo = xCo;
+		_yCo = yCo;
 	}
 
 	void Start () {

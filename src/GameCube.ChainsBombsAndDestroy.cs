@@ -595,10 +595,10 @@ public partial class GameCube : MonoBehaviour {
 				
 				GameEngine.GetInstance().NotifyCubeNChained(_xCo, _yCo, _type, gameObject);
 				MusicManager.GetInstance().PlaySE(45, 100, 4);
-				GameObject cdPrefab = Instantiate(cloudDestroyPrefab) as GameObject;
-				cdPrefab.transform.parent = transform;
-				cdPrefab.transform.localPosition = new Vector3(0f,0f,-30f);
-				cdPrefab.transform.localScale = new Vector3(1f,1f,1f);
+				GameObject destroyEffectObj = Instantiate(cloudDestroyPrefab) as GameObject;
+				destroyEffectObj.transform.parent = transform;
+				destroyEffectObj.transform.localPosition = new Vector3(0f,0f,-30f);
+				destroyEffectObj.transform.localScale = new Vector3(1f,1f,1f);
 
 				MatchRowFlag = false;
 				MatchColumFlag = false;
@@ -611,10 +611,10 @@ public partial class GameCube : MonoBehaviour {
 				Selected = false;
 				MusicManager.GetInstance().PlaySE(45, 100, 4);
 
-				GameObject cdPrefab = Instantiate(cloudDestroyPrefab) as GameObject;
-				cdPrefab.transform.parent = transform;
-				cdPrefab.transform.localPosition = new Vector3(0f,0f,-30f);
-				cdPrefab.transform.localScale = new Vector3(1f,1f,1f);
+				GameObject destroyEffectObj = Instantiate(cloudDestroyPrefab) as GameObject;
+				destroyEffectObj.transform.parent = transform;
+				destroyEffectObj.transform.localPosition = new Vector3(0f,0f,-30f);
+				destroyEffectObj.transform.localScale = new Vector3(1f,1f,1f);
 			}else if(IsChainCloud3()){
 				EnableChainCloud2();
 				
@@ -622,10 +622,10 @@ public partial class GameCube : MonoBehaviour {
 				Selected = false;
 				MusicManager.GetInstance().PlaySE(45, 100, 4);
 
-				GameObject cdPrefab = Instantiate(cloudDestroyPrefab) as GameObject;
-				cdPrefab.transform.parent = transform;
-				cdPrefab.transform.localPosition = new Vector3(0f,0f,-30f);
-				cdPrefab.transform.localScale = new Vector3(1f,1f,1f);
+				GameObject destroyEffectObj = Instantiate(cloudDestroyPrefab) as GameObject;
+				destroyEffectObj.transform.parent = transform;
+				destroyEffectObj.transform.localPosition = new Vector3(0f,0f,-30f);
+				destroyEffectObj.transform.localScale = new Vector3(1f,1f,1f);
 			}else if(IsChain1()){
 				HaveDestroyed = true;
 				DisableChain();
@@ -637,13 +637,13 @@ public partial class GameCube : MonoBehaviour {
 				MusicManager.GetInstance().PlaySE(52, 100, 4);
 				
 				// play chain destroy effect
-				GameObject cdPrefab = Instantiate(chainDestroyPrefab) as GameObject;
-				cdPrefab.transform.parent = transform;
-				cdPrefab.transform.localPosition = new Vector3(0f,0f,-30f);
-				cdPrefab.transform.localScale = new Vector3(1f,1f,1f);
+				GameObject destroyEffectObj = Instantiate(chainDestroyPrefab) as GameObject;
+				destroyEffectObj.transform.parent = transform;
+				destroyEffectObj.transform.localPosition = new Vector3(0f,0f,-30f);
+				destroyEffectObj.transform.localScale = new Vector3(1f,1f,1f);
 			   // Moving the effect up to the board's parent keeps it playing if this tile is
 			   // destroyed.
-			   cdPrefab.transform.parent = transform.parent;
+			   destroyEffectObj.transform.parent = transform.parent;
 
 				// power start
 				if(_cubePowerObj != null)
@@ -668,11 +668,11 @@ public partial class GameCube : MonoBehaviour {
 				MusicManager.GetInstance().PlaySE(52, 100, 4);
 				
 				// play chain destroy effect
-				GameObject cdPrefab = Instantiate(chainDestroyPrefab) as GameObject;
-				cdPrefab.transform.parent = transform;
-				cdPrefab.transform.localPosition = new Vector3(0f,0f,-30f);
-				cdPrefab.transform.localScale = new Vector3(1f,1f,1f);
-				cdPrefab.transform.parent = transform.parent;
+				GameObject destroyEffectObj = Instantiate(chainDestroyPrefab) as GameObject;
+				destroyEffectObj.transform.parent = transform;
+				destroyEffectObj.transform.localPosition = new Vector3(0f,0f,-30f);
+				destroyEffectObj.transform.localScale = new Vector3(1f,1f,1f);
+				destroyEffectObj.transform.parent = transform.parent;
 
 				// power
 				if(_cubePowerObj != null)
@@ -694,11 +694,11 @@ public partial class GameCube : MonoBehaviour {
 				MusicManager.GetInstance().PlaySE(52, 100, 4);
 				
 				// play chain destroy effect
-				GameObject cdPrefab = Instantiate(chainDestroyPrefab) as GameObject;
-				cdPrefab.transform.parent = transform;
-				cdPrefab.transform.localPosition = new Vector3(0f,0f,-30f);
-				cdPrefab.transform.localScale = new Vector3(1f,1f,1f);
-				cdPrefab.transform.parent = transform.parent;
+				GameObject destroyEffectObj = Instantiate(chainDestroyPrefab) as GameObject;
+				destroyEffectObj.transform.parent = transform;
+				destroyEffectObj.transform.localPosition = new Vector3(0f,0f,-30f);
+				destroyEffectObj.transform.localScale = new Vector3(1f,1f,1f);
+				destroyEffectObj.transform.parent = transform.parent;
 
 				// power
 				if(_cubePowerObj != null)
@@ -721,11 +721,11 @@ public partial class GameCube : MonoBehaviour {
 				MusicManager.GetInstance().PlaySE(52, 100, 4);
 				
 				// play chain destroy effect
-				GameObject cdPrefab = Instantiate(chainDestroyPrefab) as GameObject;
-				cdPrefab.transform.parent = transform;
-				cdPrefab.transform.localPosition = new Vector3(0f,0f,-30f);
-				cdPrefab.transform.localScale = new Vector3(1f,1f,1f);
-				cdPrefab.transform.parent = transform.parent;
+				GameObject destroyEffectObj = Instantiate(chainDestroyPrefab) as GameObject;
+				destroyEffectObj.transform.parent = transform;
+				destroyEffectObj.transform.localPosition = new Vector3(0f,0f,-30f);
+				destroyEffectObj.transform.localScale = new Vector3(1f,1f,1f);
+				destroyEffectObj.transform.parent = transform.parent;
 
 				// power start
 				if(_cubePowerObj != null)
@@ -749,11 +749,11 @@ public partial class GameCube : MonoBehaviour {
 				MusicManager.GetInstance().PlaySE(52, 100, 4);
 				
 				// play chain destroy effect
-				GameObject cdPrefab = Instantiate(chainDestroyPrefab) as GameObject;
-				cdPrefab.transform.parent = transform;
-				cdPrefab.transform.localPosition = new Vector3(0f,0f,-30f);
-				cdPrefab.transform.localScale = new Vector3(1f,1f,1f);
-				cdPrefab.transform.parent = transform.parent;
+				GameObject destroyEffectObj = Instantiate(chainDestroyPrefab) as GameObject;
+				destroyEffectObj.transform.parent = transform;
+				destroyEffectObj.transform.localPosition = new Vector3(0f,0f,-30f);
+				destroyEffectObj.transform.localScale = new Vector3(1f,1f,1f);
+				destroyEffectObj.transform.parent = transform.parent;
 
 				// power start
 				if(_cubePowerObj != null)
@@ -872,8 +872,8 @@ public partial class GameCube : MonoBehaviour {
 			GameEngine.GetInstance().NotifyBombAt(_xCo, _yCo, _type, this);
 			DisableBomb();
 			SetCubeType(27, false);
-			int chainType111 = Random.Range(1, 2);
-			switch(chainType111)
+			int chainLevel = Random.Range(1, 2);
+			switch(chainLevel)
 			{
 			case 1:
 				EnableChain1();

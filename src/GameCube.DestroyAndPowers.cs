@@ -216,12 +216,12 @@ public partial class GameCube : MonoBehaviour
             GameEngine.GetInstance().NotifyCubeNChained(_xCo, _yCo, _type, this.gameObject);
             MusicManager.GetInstance().PlaySE(45, 100, 4);
            
-            GameObject clounDestroy = GameObject.Instantiate(cloudDestroyPrefab) as GameObject;
+            GameObject cloudDestroy = GameObject.Instantiate(cloudDestroyPrefab) as GameObject;
             // The effect is parented to the piece with z of -30 so it draws in front of the fruit.
-            clounDestroy.transform.parent = transform;
-            clounDestroy.transform.localPosition = new Vector3(0, 0, -30);
+            cloudDestroy.transform.parent = transform;
+            cloudDestroy.transform.localPosition = new Vector3(0, 0, -30);
 
-            clounDestroy.transform.localScale = new Vector3(1, 1, 1);
+            cloudDestroy.transform.localScale = new Vector3(1, 1, 1);
             MatchRowFlag = false;
             MatchColumFlag = false;
             return;
@@ -236,11 +236,11 @@ public partial class GameCube : MonoBehaviour
 
 
             MusicManager.GetInstance().PlaySE(45, 100, 4);
-            GameObject clounDestroy = GameObject.Instantiate(cloudDestroyPrefab) as GameObject;
-            clounDestroy.transform.parent = transform;
-            clounDestroy.transform.localPosition = new Vector3(0, 0, -30);
+            GameObject cloudDestroy = GameObject.Instantiate(cloudDestroyPrefab) as GameObject;
+            cloudDestroy.transform.parent = transform;
+            cloudDestroy.transform.localPosition = new Vector3(0, 0, -30);
 
-            clounDestroy.transform.localScale = new Vector3(1, 1, 1);
+            cloudDestroy.transform.localScale = new Vector3(1, 1, 1);
             MatchRowFlag = false;
             MatchColumFlag = false;
             return;
@@ -254,11 +254,11 @@ public partial class GameCube : MonoBehaviour
             Selected = false;
 
             MusicManager.GetInstance().PlaySE(45, 100, 4);
-            GameObject clounDestroy = GameObject.Instantiate(cloudDestroyPrefab) as GameObject;
-            clounDestroy.transform.parent = transform;
-            clounDestroy.transform.localPosition = new Vector3(0, 0, -30);
+            GameObject cloudDestroy = GameObject.Instantiate(cloudDestroyPrefab) as GameObject;
+            cloudDestroy.transform.parent = transform;
+            cloudDestroy.transform.localPosition = new Vector3(0, 0, -30);
 
-            clounDestroy.transform.localScale = new Vector3(1, 1, 1);
+            cloudDestroy.transform.localScale = new Vector3(1, 1, 1);
 
             MatchRowFlag = false;
             MatchColumFlag = false;

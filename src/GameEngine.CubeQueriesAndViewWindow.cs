@@ -364,8 +364,8 @@ public partial class GameEngine : MonoBehaviour
         if (xCo < 0 || xCo >= row) return false;
         if (yCo < 0 || yCo >= colum) return false;
         if (_cubeData[xCo, yCo] == null) return false;
-        GameCube bcub = (GameCube)_cubeData[xCo, yCo].GetComponent(typeof(GameCube));
-        return bcub.IsFlowerCube();
+        GameCube cubeScript = (GameCube)_cubeData[xCo, yCo].GetComponent(typeof(GameCube));
+        return cubeScript.IsFlowerCube();
     }
 
     public bool IsCubeCandyPot(int xCo, int yCo)
@@ -373,8 +373,8 @@ public partial class GameEngine : MonoBehaviour
         if (xCo < 0 || xCo >= row) return false;
         if (yCo < 0 || yCo >= colum) return false;
         if (_cubeData[xCo, yCo] == null) return false;
-        GameCube bcub = (GameCube)_cubeData[xCo, yCo].GetComponent(typeof(GameCube));
-        return bcub.IsCandyPotCube();
+        GameCube cubeScript = (GameCube)_cubeData[xCo, yCo].GetComponent(typeof(GameCube));
+        return cubeScript.IsCandyPotCube();
     }
 
     public bool IsCubeWasher(int xCo, int yCo)
@@ -382,8 +382,8 @@ public partial class GameEngine : MonoBehaviour
         if (xCo < 0 || xCo >= row) return false;
         if (yCo < 0 || yCo >= colum) return false;
         if (_cubeData[xCo, yCo] == null) return false;
-        GameCube bcub = (GameCube)_cubeData[xCo, yCo].GetComponent(typeof(GameCube));
-        return bcub.IsWasherCube();
+        GameCube cubeScript = (GameCube)_cubeData[xCo, yCo].GetComponent(typeof(GameCube));
+        return cubeScript.IsWasherCube();
     }
 
     public bool IsCubeSoap(int xCo, int yCo)
@@ -391,8 +391,8 @@ public partial class GameEngine : MonoBehaviour
         if (xCo < 0 || xCo >= row) return false;
         if (yCo < 0 || yCo >= colum) return false;
         if (_cubeData[xCo, yCo] == null) return false;
-        GameCube bcub = (GameCube)_cubeData[xCo, yCo].GetComponent(typeof(GameCube));
-        return bcub.IsSoapCube();
+        GameCube cubeScript = (GameCube)_cubeData[xCo, yCo].GetComponent(typeof(GameCube));
+        return cubeScript.IsSoapCube();
     }
 
 
@@ -401,8 +401,8 @@ public partial class GameEngine : MonoBehaviour
         if (xCo < 0 || xCo >= row) return false;
         if (yCo < 0 || yCo >= colum) return false;
         if (_cubeData[xCo, yCo] == null) return false;
-        GameCube bcub = (GameCube)_cubeData[xCo, yCo].GetComponent(typeof(GameCube));
-        return bcub.Trapped;
+        GameCube cubeScript = (GameCube)_cubeData[xCo, yCo].GetComponent(typeof(GameCube));
+        return cubeScript.Trapped;
     }
 
     public bool IsCube6(int xCo, int yCo)
@@ -410,8 +410,8 @@ public partial class GameEngine : MonoBehaviour
         if (xCo < 0 || xCo >= row) return false;
         if (yCo < 0 || yCo >= colum) return false;
         if (_cubeData[xCo, yCo] == null) return false;
-        GameCube bcub = (GameCube)_cubeData[xCo, yCo].GetComponent(typeof(GameCube));
-        return bcub.GetCubeType() == 6;
+        GameCube cubeScript = (GameCube)_cubeData[xCo, yCo].GetComponent(typeof(GameCube));
+        return cubeScript.GetCubeType() == 6;
     }
 
     public bool IsCubePumpkin(int xCo, int yCo)
@@ -419,8 +419,8 @@ public partial class GameEngine : MonoBehaviour
         if (xCo < 0 || xCo >= row) return false;
         if (yCo < 0 || yCo >= colum) return false;
         if (_cubeData[xCo, yCo] == null) return false;
-        GameCube bcub = (GameCube)_cubeData[xCo, yCo].GetComponent(typeof(GameCube));
-        return bcub.IsPumpkinCube();
+        GameCube cubeScript = (GameCube)_cubeData[xCo, yCo].GetComponent(typeof(GameCube));
+        return cubeScript.IsPumpkinCube();
     }
 
 
@@ -430,8 +430,8 @@ public partial class GameEngine : MonoBehaviour
         if (xCo < 0 || xCo >= row) return false;
         if (yCo < 0 || yCo >= colum) return false;
         if (_cubeData[xCo, yCo] == null) return false;
-        GameCube bcub = (GameCube)_cubeData[xCo, yCo].GetComponent(typeof(GameCube));
-        return bcub.IsHoneyPotCube();
+        GameCube cubeScript = (GameCube)_cubeData[xCo, yCo].GetComponent(typeof(GameCube));
+        return cubeScript.IsHoneyPotCube();
     }
 
 
@@ -441,8 +441,8 @@ public partial class GameEngine : MonoBehaviour
         int n = 0;
         foreach (GameObject obj in allCubes)
         {
-            GameCube bcub = (GameCube)obj.GetComponent(typeof(GameCube));
-            if (bcub.IsEnemyCube()) n++;
+            GameCube cubeScript = (GameCube)obj.GetComponent(typeof(GameCube));
+            if (cubeScript.IsEnemyCube()) n++;
         }
         return n;
     }
@@ -453,8 +453,8 @@ public partial class GameEngine : MonoBehaviour
         if (allCubes == null) return n;
         foreach (GameObject obj in allCubes)
         {
-            GameCube bcub = (GameCube)obj.GetComponent(typeof(GameCube));
-            if (bcub.IsMuskSpreadIce()) n++;
+            GameCube cubeScript = (GameCube)obj.GetComponent(typeof(GameCube));
+            if (cubeScript.IsMuskSpreadIce()) n++;
         }
         return n;
     }
@@ -464,8 +464,8 @@ public partial class GameEngine : MonoBehaviour
         int n = 0;
         foreach (GameObject obj in allCubes)
         {
-            GameCube bcub = (GameCube)obj.GetComponent(typeof(GameCube));
-            if (bcub.IsPiggyCube()) n++;
+            GameCube cubeScript = (GameCube)obj.GetComponent(typeof(GameCube));
+            if (cubeScript.IsPiggyCube()) n++;
         }
         return n;
     }

@@ -255,60 +255,60 @@ public partial class GameEngine : MonoBehaviour {
 		float screenWidth = 	Screen.width*MyUIRoot.GetInstance().UICameraSize();
 		float screenHeight = Screen.height*MyUIRoot.GetInstance().UICameraSize();
 		// Take care of screen rect
-		GameObject ogo;
+		GameObject newObj;
 		// Emitters are placed every 60 units along all four screen edges, mirrored from the
 		// centre. For example, a height of 600 gives i = 0..300, 6 steps, so 24 side emitters,
 		// with the two at i = 0 on each side at the same spot.
 		for(int i = 0; i <= screenHeight/2; i += 60){
-			ogo = (GameObject) Instantiate(this.gameVictoryParticlePrefab);
-			ogo.transform.parent = GameView.GetInstance().transform;
-			ogo.transform.localScale = new Vector3(1, 1, 1);
-			ogo.transform.localPosition = new Vector3(-screenWidth/2, (float)i, -10);
-			ogo.name = "vParticle";
+			newObj = (GameObject) Instantiate(this.gameVictoryParticlePrefab);
+			newObj.transform.parent = GameView.GetInstance().transform;
+			newObj.transform.localScale = new Vector3(1, 1, 1);
+			newObj.transform.localPosition = new Vector3(-screenWidth/2, (float)i, -10);
+			newObj.name = "vParticle";
 			
-			ogo = (GameObject) Instantiate(this.gameVictoryParticlePrefab);
-			ogo.transform.parent = GameView.GetInstance().transform;
-			ogo.transform.localScale = new Vector3(1, 1, 1);
-			ogo.transform.localPosition = new Vector3(-screenWidth/2, -(float)i, -10);
-			ogo.name = "vParticle";
+			newObj = (GameObject) Instantiate(this.gameVictoryParticlePrefab);
+			newObj.transform.parent = GameView.GetInstance().transform;
+			newObj.transform.localScale = new Vector3(1, 1, 1);
+			newObj.transform.localPosition = new Vector3(-screenWidth/2, -(float)i, -10);
+			newObj.name = "vParticle";
 			
-			ogo = (GameObject) Instantiate(this.gameVictoryParticlePrefab);
-			ogo.transform.parent = GameView.GetInstance().transform;
-			ogo.transform.localScale = new Vector3(1, 1, 1);
-			ogo.transform.localPosition = new Vector3(screenWidth/2, (float)i, -10);
-			ogo.name = "vParticle";
+			newObj = (GameObject) Instantiate(this.gameVictoryParticlePrefab);
+			newObj.transform.parent = GameView.GetInstance().transform;
+			newObj.transform.localScale = new Vector3(1, 1, 1);
+			newObj.transform.localPosition = new Vector3(screenWidth/2, (float)i, -10);
+			newObj.name = "vParticle";
 			
-			ogo = (GameObject) Instantiate(this.gameVictoryParticlePrefab);
-			ogo.transform.parent = GameView.GetInstance().transform;
-			ogo.transform.localScale = new Vector3(1, 1, 1);
-			ogo.transform.localPosition = new Vector3(screenWidth/2, -(float)i, -10);
-			ogo.name = "vParticle";
+			newObj = (GameObject) Instantiate(this.gameVictoryParticlePrefab);
+			newObj.transform.parent = GameView.GetInstance().transform;
+			newObj.transform.localScale = new Vector3(1, 1, 1);
+			newObj.transform.localPosition = new Vector3(screenWidth/2, -(float)i, -10);
+			newObj.name = "vParticle";
 			
 		}
 		for(int i = 0; i < screenWidth/2; i += 60){
-			ogo = (GameObject) Instantiate(this.gameVictoryParticlePrefab);
-			ogo.transform.parent = GameView.GetInstance().transform;
-			ogo.transform.localScale = new Vector3(1, 1, 1);
-			ogo.transform.localPosition = new Vector3((float)i, -screenHeight/2, -10);
-			ogo.name = "vParticle";
+			newObj = (GameObject) Instantiate(this.gameVictoryParticlePrefab);
+			newObj.transform.parent = GameView.GetInstance().transform;
+			newObj.transform.localScale = new Vector3(1, 1, 1);
+			newObj.transform.localPosition = new Vector3((float)i, -screenHeight/2, -10);
+			newObj.name = "vParticle";
 			
-			ogo = (GameObject) Instantiate(this.gameVictoryParticlePrefab);
-			ogo.transform.parent = GameView.GetInstance().transform;
-			ogo.transform.localScale = new Vector3(1, 1, 1);
-			ogo.transform.localPosition = new Vector3((float)i, screenHeight/2, -10);
-			ogo.name = "vParticle";
+			newObj = (GameObject) Instantiate(this.gameVictoryParticlePrefab);
+			newObj.transform.parent = GameView.GetInstance().transform;
+			newObj.transform.localScale = new Vector3(1, 1, 1);
+			newObj.transform.localPosition = new Vector3((float)i, screenHeight/2, -10);
+			newObj.name = "vParticle";
 			
-			ogo = (GameObject) Instantiate(this.gameVictoryParticlePrefab);
-			ogo.transform.parent = GameView.GetInstance().transform;
-			ogo.transform.localScale = new Vector3(1, 1, 1);
-			ogo.transform.localPosition = new Vector3(-(float)i, -screenHeight/2, -10);
-			ogo.name = "vParticle";
+			newObj = (GameObject) Instantiate(this.gameVictoryParticlePrefab);
+			newObj.transform.parent = GameView.GetInstance().transform;
+			newObj.transform.localScale = new Vector3(1, 1, 1);
+			newObj.transform.localPosition = new Vector3(-(float)i, -screenHeight/2, -10);
+			newObj.name = "vParticle";
 			
-			ogo = (GameObject) Instantiate(this.gameVictoryParticlePrefab);
-			ogo.transform.parent = GameView.GetInstance().transform;
-			ogo.transform.localScale = new Vector3(1, 1, 1);
-			ogo.transform.localPosition = new Vector3(-(float)i, screenHeight/2, -10);
-			ogo.name = "vParticle";
+			newObj = (GameObject) Instantiate(this.gameVictoryParticlePrefab);
+			newObj.transform.parent = GameView.GetInstance().transform;
+			newObj.transform.localScale = new Vector3(1, 1, 1);
+			newObj.transform.localPosition = new Vector3(-(float)i, screenHeight/2, -10);
+			newObj.name = "vParticle";
 			
 		}
 	}
@@ -349,13 +349,13 @@ public partial class GameEngine : MonoBehaviour {
 		if(this.diamondTipsFrameIndex % 5 == 0){
 			int showIndex = this.diamondTipsFrameIndex/5;
 			if(showIndex <= this.diamondTipsNum){
-				GameObject ogo = (GameObject) Instantiate(this.diamondTipsPrefab);
-				ogo.transform.parent = this._powerPanel.transform;
-				ogo.transform.localScale = new Vector3(30f, 30f, 1);
+				GameObject newObj = (GameObject) Instantiate(this.diamondTipsPrefab);
+				newObj.transform.parent = this._powerPanel.transform;
+				newObj.transform.localScale = new Vector3(30f, 30f, 1);
 				// diamondTipsSprites is indexed from 0 while showIndex starts at 1, hence the -1.
 				// The +15 offsets centre the 30-unit flash on the tip's position.
-				ogo.transform.localPosition = new Vector3(this.diamondTipsSprites[showIndex-1].transform.localPosition.x + 15f, this.diamondTipsSprites[showIndex-1].transform.localPosition.y + 15f, this.diamondTipsSprites[showIndex-1].transform.localPosition.z);
-				ogo.name = "diamondTipsFlash";
+				newObj.transform.localPosition = new Vector3(this.diamondTipsSprites[showIndex-1].transform.localPosition.x + 15f, this.diamondTipsSprites[showIndex-1].transform.localPosition.y + 15f, this.diamondTipsSprites[showIndex-1].transform.localPosition.z);
+				newObj.name = "diamondTipsFlash";
 			}
 		}
 		// With 4 tips the cycle lasts 20 frames of flashes plus DIMAOND_TIPS_FRAME_GAP_TOTAL idle
@@ -377,14 +377,14 @@ public partial class GameEngine : MonoBehaviour {
 		int btmRow = StageManager.GetInstance().GetBottomRow();
 		for(int y_co = 0; y_co < colum; y_co ++){
 			if(!StageManager.GetInstance().BackgroundWallSingle(btmRow, y_co) && !StageManager.GetInstance().BackgroundSun(btmRow, y_co)) {
-				GameObject ogo = (GameObject) Instantiate(this.cubeBackgroundPrefab);
-				ogo.transform.parent = this._powerPanel.transform;
-				ogo.transform.localScale = new Vector3(30f, 30f, 1);
+				GameObject newObj = (GameObject) Instantiate(this.cubeBackgroundPrefab);
+				newObj.transform.parent = this._powerPanel.transform;
+				newObj.transform.localScale = new Vector3(30f, 30f, 1);
 				// X centres the 30-unit marker inside the tile; Y puts it 30 units below the
 				// bottom row.
-				ogo.transform.localPosition = new Vector3((float)(y_co*this.tileWidth + (this.tileWidth - 30f)/2), (float)(btmRow*this.tileHeight - 30f), 1);
-				ogo.name = "DiamondTips";
-				UISprite s = ogo.GetComponent(typeof(UISprite)) as UISprite;
+				newObj.transform.localPosition = new Vector3((float)(y_co*this.tileWidth + (this.tileWidth - 30f)/2), (float)(btmRow*this.tileHeight - 30f), 1);
+				newObj.name = "DiamondTips";
+				UISprite s = newObj.GetComponent(typeof(UISprite)) as UISprite;
 				s.spriteName = "CubeDiamondShadow";
 				s.depth = 20;
 				s.alpha = 0.9f;
@@ -398,24 +398,24 @@ public partial class GameEngine : MonoBehaviour {
 			for(int y_co = 0; y_co < colum; y_co ++){
 				// Add Shadow
 				if(!StageManager.GetInstance().BackgroundWallSingle(x, y_co)){
-					GameObject ogo = (GameObject) Instantiate(this.cubeBackgroundPrefab);
-					ogo.transform.parent = this._backgroundTilePanel.transform;
-					ogo.transform.localScale = new Vector3(110f, 110f, 1);
-					ogo.transform.localPosition = new Vector3(y_co*this.tileWidth-15f, x*this.tileHeight -15f, 1);
-					ogo.name = "BgShadow";
-					UISprite s = ogo.GetComponent(typeof(UISprite)) as UISprite;
+					GameObject newObj = (GameObject) Instantiate(this.cubeBackgroundPrefab);
+					newObj.transform.parent = this._backgroundTilePanel.transform;
+					newObj.transform.localScale = new Vector3(110f, 110f, 1);
+					newObj.transform.localPosition = new Vector3(y_co*this.tileWidth-15f, x*this.tileHeight -15f, 1);
+					newObj.name = "BgShadow";
+					UISprite s = newObj.GetComponent(typeof(UISprite)) as UISprite;
 					s.spriteName = "CubeShadow";
 					s.depth = -1;
 					s.alpha = 0.2f;
 				}
 				// Add background
 				if(!StageManager.GetInstance().BackgroundWallSingle(x, y_co) && !StageManager.GetInstance().BackgroundSun(x, y_co) && !StageManager.GetInstance().BackgroundCannotDestroyBlock(x, y_co)){
-					GameObject ogo = (GameObject) Instantiate(this.cubeBackgroundPrefab);
-					ogo.transform.parent = this._backgroundTilePanel.transform;
-					ogo.transform.localScale = new Vector3(this.tileWidth, this.tileHeight, 1);
-					ogo.transform.localPosition = new Vector3(y_co*this.tileWidth, x*this.tileHeight, 1);
-					this._backgroundBlockObjs[x, y_co] = ogo;
-					UISprite s = ogo.GetComponent(typeof(UISprite)) as UISprite;
+					GameObject newObj = (GameObject) Instantiate(this.cubeBackgroundPrefab);
+					newObj.transform.parent = this._backgroundTilePanel.transform;
+					newObj.transform.localScale = new Vector3(this.tileWidth, this.tileHeight, 1);
+					newObj.transform.localPosition = new Vector3(y_co*this.tileWidth, x*this.tileHeight, 1);
+					this._backgroundBlockObjs[x, y_co] = newObj;
+					UISprite s = newObj.GetComponent(typeof(UISprite)) as UISprite;
 					if(this.tileBgType == 1){
 						// Checkerboard: cells where x + y is even get the first sprite of the
 						// pair, odd cells the second.
@@ -445,11 +445,11 @@ public partial class GameEngine : MonoBehaviour {
 					// The drop shadow under each tile is drawn only when the border outline is
 					// off; the two looks are alternatives.
 					if(!this.displayTileBgBorder){
-						ogo = (GameObject) Instantiate(this.cubeBackgroundPrefab);
-						ogo.transform.parent = this._backgroundTilePanel.transform;
-						ogo.transform.localScale = new Vector3(this.tileWidth + 15f, this.tileHeight + 15f, 1);
-						ogo.transform.localPosition = new Vector3(y_co*this.tileWidth, x*this.tileHeight - 15f, 1);
-						s = ogo.GetComponent(typeof(UISprite)) as UISprite;
+						newObj = (GameObject) Instantiate(this.cubeBackgroundPrefab);
+						newObj.transform.parent = this._backgroundTilePanel.transform;
+						newObj.transform.localScale = new Vector3(this.tileWidth + 15f, this.tileHeight + 15f, 1);
+						newObj.transform.localPosition = new Vector3(y_co*this.tileWidth, x*this.tileHeight - 15f, 1);
+						s = newObj.GetComponent(typeof(UISprite)) as UISprite;
 						if(this.tileBgType == 1){
 							s.spriteName = "tileBg1-Shadow";
 						}
@@ -491,13 +491,13 @@ public partial class GameEngine : MonoBehaviour {
 						else{
 							left = 2;
 						}
-						GameObject ogo = (GameObject) Instantiate(this.cubeBackgroundPrefab);
-						ogo.transform.parent = this._backgroundTilePanel.transform;
-						ogo.name = "bottomBoarder" + x + "_" + y_co;
+						GameObject newObj = (GameObject) Instantiate(this.cubeBackgroundPrefab);
+						newObj.transform.parent = this._backgroundTilePanel.transform;
+						newObj.name = "bottomBoarder" + x + "_" + y_co;
 						// The name is overwritten here, so all borders share "GameBoarder"; the
 						// coordinate name above is never kept.
-						ogo.name = "GameBoarder";
-						UISprite s = ogo.GetComponent(typeof(UISprite)) as UISprite;
+						newObj.name = "GameBoarder";
+						UISprite s = newObj.GetComponent(typeof(UISprite)) as UISprite;
 						s.spriteName = "TileBorder_" + right + "_" + left;
 						s.color = this.tileBorderColor;
 						s.MarkAsChanged();
@@ -505,8 +505,8 @@ public partial class GameEngine : MonoBehaviour {
 						// after it or it would be lost.
 						s.MakePixelPerfect();
 						s.transform.localScale = new Vector3(98f, 18f, 1f);
-						ogo.transform.localPosition = new Vector3((y_co + 1) * this.tileWidth + borderDistance, x * this.tileHeight, 1);
-						ogo.transform.Rotate(new Vector3(0, 0, 1), 180);
+						newObj.transform.localPosition = new Vector3((y_co + 1) * this.tileWidth + borderDistance, x * this.tileHeight, 1);
+						newObj.transform.Rotate(new Vector3(0, 0, 1), 180);
 					}
 					if(this.NotValidCube(x + 1, y_co)){
 						if(!this.NotValidCube(x + 1, y_co - 1)){
@@ -527,17 +527,17 @@ public partial class GameEngine : MonoBehaviour {
 						else{
 							left = 2;
 						}
-						GameObject ogo = (GameObject) Instantiate(this.cubeBackgroundPrefab);
-						ogo.transform.parent = this._backgroundTilePanel.transform;
-						ogo.name = "topBoarder" + x + "_" + y_co;
-						ogo.name = "GameBoarder";
-						UISprite s = ogo.GetComponent(typeof(UISprite)) as UISprite;
+						GameObject newObj = (GameObject) Instantiate(this.cubeBackgroundPrefab);
+						newObj.transform.parent = this._backgroundTilePanel.transform;
+						newObj.name = "topBoarder" + x + "_" + y_co;
+						newObj.name = "GameBoarder";
+						UISprite s = newObj.GetComponent(typeof(UISprite)) as UISprite;
 						s.spriteName = "TileBorder_" + right + "_" + left;
 						s.color = this.tileBorderColor;
 						s.MarkAsChanged();
 						s.MakePixelPerfect();
 						s.transform.localScale = new Vector3(98f, 18f, 1f);
-						ogo.transform.localPosition = new Vector3(y_co * this.tileWidth - borderDistance, (x + 1) * this.tileHeight, 1);
+						newObj.transform.localPosition = new Vector3(y_co * this.tileWidth - borderDistance, (x + 1) * this.tileHeight, 1);
 					}
 					if(this.NotValidCube(x, y_co - 1)){
 						if(!this.NotValidCube(x - 1, y_co - 1)){
@@ -558,18 +558,18 @@ public partial class GameEngine : MonoBehaviour {
 						else{
 							left = 2;
 						}
-						GameObject ogo = (GameObject) Instantiate(this.cubeBackgroundPrefab);
-						ogo.transform.parent = this._backgroundTilePanel.transform;
-						ogo.name = "leftBoarder" + x + "_" + y_co;
-						ogo.name = "GameBoarder";
-						UISprite s = ogo.GetComponent(typeof(UISprite)) as UISprite;
+						GameObject newObj = (GameObject) Instantiate(this.cubeBackgroundPrefab);
+						newObj.transform.parent = this._backgroundTilePanel.transform;
+						newObj.name = "leftBoarder" + x + "_" + y_co;
+						newObj.name = "GameBoarder";
+						UISprite s = newObj.GetComponent(typeof(UISprite)) as UISprite;
 						s.spriteName = "TileBorder_" + right + "_" + left;
 						s.color = this.tileBorderColor;
 						s.MarkAsChanged();
 						s.MakePixelPerfect();
 						s.transform.localScale = new Vector3(98f, 18f, 1f);
-						ogo.transform.localPosition = new Vector3(y_co * this.tileWidth, x * this.tileHeight - borderDistance, 1);
-						ogo.transform.Rotate(new Vector3(0, 0, 1), 90);
+						newObj.transform.localPosition = new Vector3(y_co * this.tileWidth, x * this.tileHeight - borderDistance, 1);
+						newObj.transform.Rotate(new Vector3(0, 0, 1), 90);
 					}
 					if(this.NotValidCube(x, y_co + 1)){
 						if(!this.NotValidCube(x + 1, y_co + 1)){
@@ -590,18 +590,18 @@ public partial class GameEngine : MonoBehaviour {
 						else{
 							left = 2;
 						}
-						GameObject ogo = (GameObject) Instantiate(this.cubeBackgroundPrefab);
-						ogo.transform.parent = this._backgroundTilePanel.transform;
-						ogo.name = "rightBoarder" + x + "_" + y_co;
-						ogo.name = "GameBoarder";
-						UISprite s = ogo.GetComponent(typeof(UISprite)) as UISprite;
+						GameObject newObj = (GameObject) Instantiate(this.cubeBackgroundPrefab);
+						newObj.transform.parent = this._backgroundTilePanel.transform;
+						newObj.name = "rightBoarder" + x + "_" + y_co;
+						newObj.name = "GameBoarder";
+						UISprite s = newObj.GetComponent(typeof(UISprite)) as UISprite;
 						s.spriteName = "TileBorder_" + right + "_" + left;
 						s.color = this.tileBorderColor;
 						s.MarkAsChanged();
 						s.MakePixelPerfect();
 						s.transform.localScale = new Vector3(98f, 18f, 1f);
-						ogo.transform.localPosition = new Vector3((y_co + 1) * this.tileWidth, (x + 1) * this.tileHeight + borderDistance, 1);
-						ogo.transform.Rotate(new Vector3(0, 0, 1), 270);
+						newObj.transform.localPosition = new Vector3((y_co + 1) * this.tileWidth, (x + 1) * this.tileHeight + borderDistance, 1);
+						newObj.transform.Rotate(new Vector3(0, 0, 1), 270);
 					}
 				}
 			}

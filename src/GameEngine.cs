@@ -1425,7 +1425,7 @@ public partial class GameEngine : MonoBehaviour
                             (GameCube)cubeGameObject.GetComponent(
                                 typeof (GameCube));
 
-                        #region msuk 
+                        #region musk 
 
                         // Parts of a multi-cell object point at the base cube to the left, below,
                         // or diagonally. The base has to be created earlier: either in an earlier

@@ -888,7 +888,7 @@ public partial class StageManager
     {
         // pX and pY are out parameters, so C# requires them to be set before the early returns. A
         // false result always leaves them at 0, 0.
-        int tmpBGsu = 0;
+        int arrowLink = 0;
         pX = pY = 0;
         if (x < 0 || x >= row)
         {
@@ -907,9 +907,9 @@ public partial class StageManager
         {
             // Dropping the direction part leaves pX·100 + pY, so 305 becomes 3 and 5 on the next
             // two lines.
-            tmpBGsu = _stageDataArrow[x, y] % 10000;
-            pX = tmpBGsu / 100;
-            pY = tmpBGsu % 100;
+            arrowLink = _stageDataArrow[x, y] % 10000;
+            pX = arrowLink / 100;
+            pY = arrowLink % 100;
             return true;
         }
         return false;
@@ -924,7 +924,7 @@ public partial class StageManager
     public bool BackgroundFrameArrowLeftEnd(int x, int y, out int pX, out int pY)
     {
         // The out values are zeroed first, so every false return reports 0, 0.
-        int tmpBGsu = 0;
+        int arrowLink = 0;
         pX = pY = 0;
         if (x < 0 || x >= row)
         {
@@ -942,9 +942,9 @@ public partial class StageManager
         {
             // The value is negated again here so that pX and pY come out non-negative. For
             // example, -(d·10000 + 305) gives 3 and 5.
-            tmpBGsu = -_stageDataArrow[x, y] % 10000;
-            pX = tmpBGsu / 100;
-            pY = tmpBGsu % 100;
+            arrowLink = -_stageDataArrow[x, y] % 10000;
+            pX = arrowLink / 100;
+            pY = arrowLink % 100;
             return true;
         }
         return false;
@@ -977,7 +977,7 @@ public partial class StageManager
     /// <returns></returns>
     public bool BackgroundFrameArrowRightStart(int x, int y, out int pX, out int pY)
     {
-        int tmpBGsu = 0;
+        int arrowLink = 0;
         pX = pY = 0;
         if (x < 0 || x >= row)
         {
@@ -992,9 +992,9 @@ public partial class StageManager
         // code in the 10000s place.
         if (_stageDataArrow[x, y] > 0 && _stageDataArrow[x, y] / 10000 == (int)SymbolMaker.SYMBOL_FRAME_ARROW.RIGHT)
         {
-            tmpBGsu = _stageDataArrow[x, y] % 10000;
-            pX = tmpBGsu / 100;
-            pY = tmpBGsu % 100;
+            arrowLink = _stageDataArrow[x, y] % 10000;
+            pX = arrowLink / 100;
+            pY = arrowLink % 100;
             return true;
         }
         return false;
@@ -1008,7 +1008,7 @@ public partial class StageManager
     /// <returns></returns>
     public bool BackgroundFrameArrowRightEnd(int x, int y, out int pX, out int pY)
     {
-        int tmpBGsu = 0;
+        int arrowLink = 0;
         pX = pY = 0;
         if (x < 0 || x >= row)
         {
@@ -1022,9 +1022,9 @@ public partial class StageManager
         // This uses the same negated end packing as the left arrow, with the RIGHT direction code.
         if (_stageDataArrow[x, y] < 0 && -_stageDataArrow[x, y] / 10000 == (int)SymbolMaker.SYMBOL_FRAME_ARROW.RIGHT)
         {
-            tmpBGsu = -_stageDataArrow[x, y] % 10000;
-            pX = tmpBGsu / 100;
-            pY = tmpBGsu % 100;
+            arrowLink = -_stageDataArrow[x, y] % 10000;
+            pX = arrowLink / 100;
+            pY = arrowLink % 100;
             return true;
         }
         return false;
@@ -1057,7 +1057,7 @@ public partial class StageManager
     /// <returns></returns>
     public bool BackgroundFrameArrowUpStart(int x, int y, out int pX, out int pY)
     {
-        int tmpBGsu = 0;
+        int arrowLink = 0;
         pX = pY = 0;
         if (x < 0 || x >= row)
         {
@@ -1071,9 +1071,9 @@ public partial class StageManager
         // This uses the positive start packing with the UP direction code.
         if (_stageDataArrow[x, y] > 0 && _stageDataArrow[x, y] / 10000 == (int)SymbolMaker.SYMBOL_FRAME_ARROW.UP)
         {
-            tmpBGsu = _stageDataArrow[x, y] % 10000;
-            pX = tmpBGsu / 100;
-            pY = tmpBGsu % 100;
+            arrowLink = _stageDataArrow[x, y] % 10000;
+            pX = arrowLink / 100;
+            pY = arrowLink % 100;
             return true;
         }
         return false;
@@ -1087,7 +1087,7 @@ public partial class StageManager
     /// <returns></returns>
     public bool BackgroundFrameArrowUpEnd(int x, int y, out int pX, out int pY)
     {
-        int tmpBGsu = 0;
+        int arrowLink = 0;
         pX = pY = 0;
         if (x < 0 || x >= row)
         {
@@ -1101,9 +1101,9 @@ public partial class StageManager
         // This uses the negated end packing with the UP direction code.
         if (_stageDataArrow[x, y] < 0 && -_stageDataArrow[x, y] / 10000 == (int)SymbolMaker.SYMBOL_FRAME_ARROW.UP)
         {
-            tmpBGsu = -_stageDataArrow[x, y] % 10000;
-            pX = tmpBGsu / 100;
-            pY = tmpBGsu % 100;
+            arrowLink = -_stageDataArrow[x, y] % 10000;
+            pX = arrowLink / 100;
+            pY = arrowLink % 100;
             return true;
         }
         return false;
@@ -1136,7 +1136,7 @@ public partial class StageManager
     /// <returns></returns>
     public bool BackgroundFrameArrowDownStart(int x, int y, out int pX, out int pY)
     {
-        int tmpBGsu = 0;
+        int arrowLink = 0;
         pX = pY = 0;
         if (x < 0 || x >= row)
         {
@@ -1150,9 +1150,9 @@ public partial class StageManager
         // This uses the positive start packing with the DOWN direction code.
         if (_stageDataArrow[x, y] > 0 && _stageDataArrow[x, y] / 10000 == (int)SymbolMaker.SYMBOL_FRAME_ARROW.DOWN)
         {
-            tmpBGsu = _stageDataArrow[x, y] % 10000;
-            pX = tmpBGsu / 100;
-            pY = tmpBGsu % 100;
+            arrowLink = _stageDataArrow[x, y] % 10000;
+            pX = arrowLink / 100;
+            pY = arrowLink % 100;
             return true;
         }
         return false;
@@ -1166,7 +1166,7 @@ public partial class StageManager
     /// <returns></returns>
     public bool BackgroundFrameArrowDownEnd(int x, int y, out int pX, out int pY)
     {
-        int tmpBGsu = 0;
+        int arrowLink = 0;
         pX = pY = 0;
         if (x < 0 || x >= row)
         {
@@ -1180,9 +1180,9 @@ public partial class StageManager
         // This uses the negated end packing with the DOWN direction code.
         if (_stageDataArrow[x, y] < 0 && -_stageDataArrow[x, y] / 10000 == (int)SymbolMaker.SYMBOL_FRAME_ARROW.DOWN)
         {
-            tmpBGsu = -_stageDataArrow[x, y] % 10000;
-            pX = tmpBGsu / 100;
-            pY = tmpBGsu % 100;
+            arrowLink = -_stageDataArrow[x, y] % 10000;
+            pX = arrowLink / 100;
+            pY = arrowLink % 100;
             return true;
         }
         return false;
