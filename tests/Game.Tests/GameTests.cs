@@ -1,6 +1,6 @@
-// The board's jobs (issue 11 jobs 4-8, 10, 11; issue 12 jobs 2, 3, 14): a stage starts, cubes swap
-// and match, targets fill, the stage is won, the board reshuffles and hints, pause, the in-game
-// boosters, the boss and the auto-test bot. Cubes are pressed and released as a finger would.
+// The board's jobs: a stage starts, cubes swap and match, targets fill, the stage is won, the board
+// reshuffles and hints, pause, the in-game boosters, the boss and the auto-test bot. Cubes are
+// pressed and released as a finger would.
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -9,7 +9,7 @@ namespace Game.Tests
 {
     public class GameTests
     {
-        // Job 4: with no lives the description's Play offers lives; with lives it spends one and starts the
+        // with no lives the description's Play offers lives; with lives it spends one and starts the
         // stage: the board fills and the target banner comes and goes
         [Fact]
         public void PlayStartsTheStage()
@@ -33,7 +33,7 @@ namespace Game.Tests
             Assert.Equal(0, EngineLoop.ExceptionCount);
         }
 
-        // Job 4: the tutorial stages show their hint on the first start only, stage 1 with the line its
+        // the tutorial stages show their hint on the first start only, stage 1 with the line its
         // hinted swap completes; the hinted swap (MessageWindow's cells: x, y, direction) is a match
         [Fact]
         public void TutorialStagesShowTheirHintOnce()
@@ -61,7 +61,7 @@ namespace Game.Tests
             }
         }
 
-        // Job 5: a swipe that lines up three clears, refills and costs a move; one that does not goes back
+        // a swipe that lines up three clears, refills and costs a move; one that does not goes back
         [Fact]
         public void SwipeSwapsTwoCubes()
         {
@@ -80,7 +80,7 @@ namespace Game.Tests
             Assert.Equal(0, EngineLoop.ExceptionCount);
         }
 
-        // Job 6: four in a line sends power pieces that raise the output of the cubes they pass; five in
+        // four in a line sends power pieces that raise the output of the cubes they pass; five in
         // a line turns its whole colour into power cubes that go off
         [Fact]
         public void FourAndFiveInALine()
@@ -120,7 +120,7 @@ namespace Game.Tests
             Assert.Equal(0, EngineLoop.ExceptionCount);
         }
 
-        // Job 7: matched target cubes fly to the banner and count their output; the score and the star
+        // matched target cubes fly to the banner and count their output; the score and the star
         // bar rise, and the boss (the creature of this stage) counts down to its attack
         [Fact]
         public void TargetCubesFlyToTheBanner()
@@ -143,7 +143,7 @@ namespace Game.Tests
             Assert.Equal(0, EngineLoop.ExceptionCount);
         }
 
-        // Job 8: the last target landing plays the leftover moves as shots, then the stage is passed
+        // the last target landing plays the leftover moves as shots, then the stage is passed
         // and the life spent on it comes back
         [Fact]
         public void ReachingTheTargetsWinsTheStage()
@@ -166,7 +166,7 @@ namespace Game.Tests
             Assert.Equal(0, EngineLoop.ExceptionCount);
         }
 
-        // Job 10: a board without a legal swap is reshuffled into one that has one; after four idle
+        // a board without a legal swap is reshuffled into one that has one; after four idle
         // seconds two cubes that make a line when swapped nudge toward each other
         [Fact]
         public void StuckBoardReshufflesAndIdleBoardHints()
@@ -188,7 +188,7 @@ namespace Game.Tests
             Assert.Equal(0, EngineLoop.ExceptionCount);
         }
 
-        // Job 11: Esc closes the target banner, then pauses like the pause button; Resume goes on
+        // Esc closes the target banner, then pauses like the pause button; Resume goes on
         [Fact]
         public void EscPausesTheGameAndResumeGoesOn()
         {
@@ -205,7 +205,7 @@ namespace Game.Tests
             Assert.Equal(0, EngineLoop.ExceptionCount);
         }
 
-        // Issue 12 job 2: a selected booster acts on the tapped cube (the row booster clears its row),
+        // a selected booster acts on the tapped cube (the row booster clears its row),
         // +moves acts at once; with none left the buy window sells 3 for diamonds; counts are saved
         [Fact]
         public void BoostersOnTheBottomBar()
@@ -229,7 +229,7 @@ namespace Game.Tests
             Assert.Equal(0, EngineLoop.ExceptionCount);
         }
 
-        // Issue 12 job 3: on a boss stage matched boss colours hit the boss, every fifth move the boss
+        // on a boss stage matched boss colours hit the boss, every fifth move the boss
         // swings its arm and turns two cubes into mushrooms, and the boss target wins the stage
         [Fact]
         public void BossFight()
@@ -251,7 +251,7 @@ namespace Game.Tests
             Assert.Equal(0, EngineLoop.ExceptionCount);
         }
 
-        // Issue 12 job 14: switched on as the start does it (--autotest N), the bot plays stage N by
+        // switched on as the start does it (--autotest N), the bot plays stage N by
         // itself and writes its result and log files
         [Fact]
         public void AutoTestBotPlaysAndWritesItsFiles()
@@ -308,7 +308,7 @@ namespace Game.Tests
             Assert.True(obstacles > 5);
         }
 
-        // Issue 5: the engine's own GameStart fills every cell the layout gives a cube, and no other
+        // the engine's own GameStart fills every cell the layout gives a cube, and no other
         [Fact]
         public void GameStartFillsTheLayout()
         {

@@ -1,4 +1,4 @@
-// Issue 9: LangManager reads the shipped string tables (Resources/*.txt) and finds each id.
+// LangManager reads the shipped string tables (Resources/*.txt) and finds each id.
 using System.Collections.Generic;
 using Xunit;
 

@@ -1,4 +1,4 @@
-// Issue 10: the plain slips mended in the board engine stay mended.
+// The plain slips mended in the board engine stay mended.
 using System.Linq;
 using UnityEngine;
 using Xunit;

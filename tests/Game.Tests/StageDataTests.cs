@@ -1,4 +1,4 @@
-// Issue 6: stages load through StageManager as their layouts say; playing a stage leaves the
+// Stages load through StageManager as their layouts say; playing a stage leaves the
 // next load of it, and the targets counted on its original layout, unchanged.
 using System.Linq;
 using UnityEngine;
