@@ -111,7 +111,7 @@ public class DailyBonusManager : MonoBehaviour {
     // Nothing claimed yet, so day 1 opens right away whatever the time.
     if(firstUnCheckIndex == 1){
 
-      bonusItemsStatus[1] = (int)BONUS_ITEM_STATUS_CAN_CHECK;
+      bonusItemsStatus[1] = BONUS_ITEM_STATUS_CAN_CHECK;
       return;
     }
 
@@ -133,7 +133,7 @@ public class DailyBonusManager : MonoBehaviour {
     }
     else if(preDay.Month == currentTime.Month && preDay.Day == currentTime.Day)
     {
-      bonusItemsStatus[firstUnCheckIndex] = (int)BONUS_ITEM_STATUS_CAN_CHECK;
+      bonusItemsStatus[firstUnCheckIndex] = BONUS_ITEM_STATUS_CAN_CHECK;
     }else{
       ResetAllRecords();
     }

@@ -613,7 +613,7 @@ public partial class GameEngine : MonoBehaviour
 
         _data[xCo, yCo] = t;
 
-        NotifyCubeTypeChange((int)xCo, (int)yCo, cubeScript.gameObject, cubeScript.GetCubeType());
+        NotifyCubeTypeChange(xCo, yCo, cubeScript.gameObject, cubeScript.GetCubeType());
     }
 
     public void NotifyCubeTypeChanged(int xCo, int yCo, int t, GameCube cubeScript)
@@ -625,10 +625,10 @@ public partial class GameEngine : MonoBehaviour
             
         _data[xCo, yCo] = t;
 
-        NotifyCubeTypeChange((int)xCo, (int)yCo, cubeScript.gameObject, cubeScript.GetCubeType());
+        NotifyCubeTypeChange(xCo, yCo, cubeScript.gameObject, cubeScript.GetCubeType());
         // Runs the match check after the type change is recorded, so the new type is the one
         // tested.
-        CheckDisappear((int)xCo, (int)yCo);
+        CheckDisappear(xCo, yCo);
     }
 
     /// <summary>

@@ -216,7 +216,7 @@ public partial class GameEngine : MonoBehaviour
 		GameObject cubeGo;
 		foreach (GameObject a in allCubes)
 		{
-			cubeGo = (GameObject)a;
+			cubeGo = a;
 			gc = (cubeGo.GetComponent(typeof(GameCube))) as GameCube;
 			if (gc.Trapped)
 			{

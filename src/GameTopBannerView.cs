@@ -288,14 +288,14 @@ public class GameTopBannerView : MonoBehaviour {
 		SHOW_POS_Y = origShowPosY + (Screen.height * MyUIRoot.GetInstance().UICameraSize() - 960f)/2f;
 		// Horizontal stretch relative to a 640-wide layout. For example, a UI width of 750 gives a
 		// ratio of about 1.17, applied to the fill bar and the moves box.
-		ratio = ((float)Screen.width) * MyUIRoot.GetInstance().UICameraSize()/ (float)640;
+		ratio = ((float)Screen.width) * MyUIRoot.GetInstance().UICameraSize()/ 640f;
 		
 		_starFillBar.transform.localScale = new Vector3(origFillSpriteScaleX * ratio, _starFillBar.transform.localScale.y, _starFillBar.transform.localScale.z);
 		_movesObj.transform.localScale = new Vector3(origMovesObjScaleX * ratio, _movesObj.transform.localScale.y, _movesObj.transform.localScale.z);
 		
 		if (AdBannerManager.WillDisplayAD())
 		{
-			SHOW_POS_Y = SHOW_POS_Y - (float)42;
+			SHOW_POS_Y = SHOW_POS_Y - 42f;
 		}
 		
 		iTween.MoveTo(gameObject, iTween.Hash("position", new Vector3 (transform.localPosition.x, SHOW_POS_Y, transform.localPosition.z), "time", tweenTime, "islocal", true,"onComplete", "OnWindowShowComplete", "onCompleteTarget", gameObject));

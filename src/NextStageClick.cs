@@ -31,7 +31,7 @@ public class NextStageClick : MonoBehaviour {
 
 		// Splits a stage into group and position, eight per group: stage 9 gives 2 and 1, stage 16
 		// gives 2 and 8.
-		int pn = ((int)((stage - 1) / 8)) + 1;
+		int pn = ((stage - 1) / 8) + 1;
 		int pharseLength = stage % 8;
 		if (pharseLength == 0) {
 			pharseLength = 8;

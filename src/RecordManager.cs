@@ -60,7 +60,7 @@ public class RecordManager  {
 		totalJewels = 0;
 
 		for (int i = 0; i < TOTAL_CUBE_NUM; i ++) {
-			_cubes[i] = (int)GameEngine.CubeType.Undefined;
+			_cubes[i] = GameEngine.CubeType.Undefined;
 		}
 	}
 
