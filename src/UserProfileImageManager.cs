@@ -108,14 +108,7 @@ public class UserProfileImageManager : MonoBehaviour
         // is logged and saves nothing, so a later call fetches again.
         yield return www;
         Debug.Log ("RequestProfileByURLCo  www error == "+www.error);
-        if (string.IsNullOrEmpty (www.error)) {
-            Texture2D texture = www.texture;
-            if (texture != null) {
-                SaveProfile ("me", texture);
-                Destroy (texture);
-            }
-        }
-        www.Dispose ();
+        SaveDownloadedProfile ("me", www);
     }
     
     public void RequestProfileByURL (string fid, string url)
@@ -136,6 +129,15 @@ public class UserProfileImageManager : MonoBehaviour
         WWW www = new WWW (url);
         yield return www;
         Debug.Log ("MY_UserProfileImageManager RequestProfileByURLCo  www error == "+www.error);
+        SaveDownloadedProfile (fid, www);
+    }
+
+    /// <summary>
+    /// Saves a finished download's picture under fid, unless the request failed, then releases the
+    /// texture copy and the download.
+    /// </summary>
+    void SaveDownloadedProfile (string fid, WWW www)
+    {
         if (string.IsNullOrEmpty (www.error)) {
             Texture2D texture = www.texture;
             if (texture != null) {
