@@ -877,6 +877,7 @@ public class LevelDataAutoGen
 			length++;
 			for (;;)
 			{
+				int lastDirection = direction;
 				direction = this.GetAdjsentForArrowExceptDirection(direction, curX, curY, out nextX, out nextY);
 				if (direction <= 0)
 				{
@@ -886,9 +887,9 @@ public class LevelDataAutoGen
 					// under 100.
 					this._dataArrow[startX, startY] = this._dataArrow[startX, startY] * 10000 + curX * 100 + curY;
 					// The end cell stores the negated start, so a positive start and a negative
-					// end pair up. For example, direction 2 from start (1,4) gives -(20000 + 100 +
-					// 4) = -20104.
-					this._dataArrow[curX, curY] = -(direction * 10000 + startX * 100 + startY);
+					// end pair up. With no step left, the step into the end cell is used: step 2
+					// from start (1,4) gives -(20000 + 100 + 4) = -20104.
+					this._dataArrow[curX, curY] = -(lastDirection * 10000 + startX * 100 + startY);
 					break;
 				}
 				switch (direction)
@@ -912,7 +913,7 @@ public class LevelDataAutoGen
 				{
 					if (nextX > curX)
 					{
-						this._dataArrow[curX, curY] = 2;
+						this._dataArrow[curX, curY] = 3;
 					}
 					else if (nextX < curX)
 					{
@@ -924,7 +925,7 @@ public class LevelDataAutoGen
 					}
 					else if (nextY > curY)
 					{
-						this._dataArrow[curX, curY] = 3;
+						this._dataArrow[curX, curY] = 2;
 					}
 					break;
 				}
@@ -1546,8 +1547,8 @@ public class LevelDataAutoGen
 			int x = cellIndex / this.colum;
 			int y = cellIndex % this.colum;
 			int tries = 0;
-			// Needs a 2x2 block of empty cells not on the last row or column. The 1000-try cap
-			// bounds the search.
+			// Needs a 2x2 block of empty cells not on the last row or column. After 1000 tries
+			// the board has none, and no more pieces are placed.
 			while (this._data[x, y] != 0 || x == this.row - 1 || y == this.colum - 1 || this._data[x + 1, y] != 0 || this._data[x, y + 1] != 0 || this._data[x + 1, y + 1] != 0)
 			{
 				cellIndex++;
@@ -1560,7 +1561,7 @@ public class LevelDataAutoGen
 				tries++;
 				if (tries > 1000)
 				{
-					break;
+					return;
 				}
 			}
 			this._data[x, y] = 765;
@@ -1591,7 +1592,7 @@ public class LevelDataAutoGen
 				tries++;
 				if (tries > 1000)
 				{
-					break;
+					return;
 				}
 			}
 			this._data[x, y] = 769;
