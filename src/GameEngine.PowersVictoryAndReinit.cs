@@ -474,7 +474,7 @@ public partial class GameEngine : MonoBehaviour
             GameCube cubeScript = ccObj.GetComponent(typeof(GameCube)) as GameCube;
             if (cubeScript.GetCOX() == xCo && cubeScript.GetCOY() == yCo)
             {
-                cubeScript.Covered = false;
+                cubeScript.Covered = true;
             }
         }
     }
@@ -486,7 +486,7 @@ public partial class GameEngine : MonoBehaviour
             GameCube cubeScript = ccObj.GetComponent(typeof(GameCube)) as GameCube;
             if (cubeScript.GetCOX() == xCo && cubeScript.GetCOY() == yCo)
             {
-                cubeScript.Covered = true;
+                cubeScript.Covered = false;
             }
         }
     }

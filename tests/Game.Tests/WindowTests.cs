@@ -158,6 +158,12 @@ namespace Game.Tests
             UIManager.GetInstance().ShowView(2);
             play.Do("frames 80");
             Assert.Matches("label " + W + "TrainingWindow\\(Clone\\)/message .* 交换元素来匹配三消！", play.Screen());
+            // the hint covers all but its cells; one cube is uncovered and a hint cell covered by position
+            GameEngine ge = GameEngine.GetInstance();
+            Assert.Equal((true, false), (ge.GetCubeScriptWithTarget(0, 0).Covered, ge.GetCubeScriptWithTarget(2, 3).Covered));
+            ge.UnCoverCube(0, 0);
+            ge.CoverCube(2, 3);
+            Assert.Equal((false, true), (ge.GetCubeScriptWithTarget(0, 0).Covered, ge.GetCubeScriptWithTarget(2, 3).Covered));
             play.Do("click " + W + "TrainingWindow(Clone)", "frames 5");
             Assert.False(Shows(play, "TrainingWindow"));
 
