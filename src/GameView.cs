@@ -12,11 +12,11 @@ public class GameView : MonoBehaviour {
 
 	private static GameView _instance;
 
-	private UIPanel _timeupPanel;
+	public UIPanel _timeupPanel;
 	private Vector3 _timeupPanelOrigPosition;
 	private UIPanel _gameOverPanel;
-	private UIPanel _newScorePanel;
-	private UIPanel _pausePanel;
+	public UIPanel _newScorePanel;
+	public UIPanel _pausePanel;
 
 	private Vector3 _stagePanelPos = new Vector3 (-55, 426, -1);
 
