@@ -12,6 +12,8 @@ public partial class GameEngine : MonoBehaviour
     private System.Collections.IEnumerator Start5PowerAnim()
     {
         PowerAnimingFlag = true;
+        // Read before the first wait: a second five-line in the same move sets these again.
+        int powerX = _5PowerX, powerY = _5PowerY, powerType = _5PowerCubeType;
         yield return new WaitForSeconds(0.1f);
 
         while(HavePowerFlying())
@@ -31,13 +33,13 @@ public partial class GameEngine : MonoBehaviour
                 // Only cubes inside the visible nine-row window are hit. With
                 // _currentWindowStartRow = 4, that is rows 4 to 12. Super bombs and cubes already
                 // being destroyed are skipped.
-                if ( IsTheSameType(cubeScript.GetCubeType(),_5PowerCubeType)
+                if ( IsTheSameType(cubeScript.GetCubeType(),powerType)
                     && !cubeScript.IsPowerSuperBomb() 
                     && tCOX >= _currentWindowStartRow
                     && tCOX < _currentWindowStartRow + 9
 					&& !cubeScript.IsDestroying())
                 {
-                    SuperPowerPieceFlyFromTo1(_5PowerX, _5PowerY, tCOX, tCOY, cubeScript);
+                    SuperPowerPieceFlyFromTo1(powerX, powerY, tCOX, tCOY, cubeScript);
                 }
             }
         }

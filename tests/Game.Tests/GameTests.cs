@@ -90,16 +90,16 @@ namespace Game.Tests
             Board.Swipe(play, four[0], four[1], four[2]);
             play.Do("frames 100");
             Assert.Contains(Board.Cubes(), c => c.OutputNum > 1);
-            // five of colour 1 in row 6 once the cube above its middle moves down
-            foreach (int y in new[] { 1, 2, 4, 5 }) Board.Paint(6, y, 1);
+            // five of colour 1 in row 6 and of colour 2 in row 7 once the two middle cubes swap
+            foreach (int y in new[] { 1, 2, 4, 5 }) { Board.Paint(6, y, 1); Board.Paint(7, y, 2); }
             Board.Paint(6, 3, 2);
             Board.Paint(7, 3, 1);
-            GameObject[] ones = Board.Cubes().Where(c => c.GetCubeType() == 1 && Board.Plain(c.GetCOX(), c.GetCOY())).Select(c => c.gameObject).ToArray();
+            GameObject[] bothColours = Board.Cubes().Where(c => c.GetCubeType() <= 2 && Board.Plain(c.GetCOX(), c.GetCOY())).Select(c => c.gameObject).ToArray();
             Board.Swipe(play, 7, 3, 2);
             play.Do("frames 60");
             Assert.Contains("GameEngine/Anchor/GamePanel/SuperPower", play.Screen());
             play.Do("frames 150");
-            Assert.All(ones, o => Assert.True(o == null));
+            Assert.All(bothColours, o => Assert.True(o == null));
             Assert.Equal(58, StageManager.GetInstance().StageMoves);
             Assert.Equal(0, EngineLoop.ExceptionCount);
         }
