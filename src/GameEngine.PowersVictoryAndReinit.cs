@@ -526,8 +526,8 @@ public partial class GameEngine : MonoBehaviour
     }
 
     /// <summary>
-    /// Sets the victory pending flags only at the end, after every yield. GamePendingEnd therefore
-    /// stays false for the whole animation, and victoryAnimingFlag is what stops a second start.
+    /// Sets the victory pending flags only at the end, after every yield. Until then
+    /// victoryAnimingFlag stops a second start, and GamePendingEnd reports it so no pause comes in.
     /// </summary>
     private IEnumerator GameVictoryAnim1Co()
     {
@@ -810,7 +810,7 @@ public partial class GameEngine : MonoBehaviour
 
     public bool GamePendingEnd()
     {
-        return _pendingGameLose || _pendingGameVictory;
+        return _pendingGameLose || _pendingGameVictory || victoryAnimingFlag;
     }
 
     /// <summary>

@@ -154,7 +154,10 @@ namespace Game.Tests
             sm.StageMoves = 3;
             // the bullets of the last cubes land
             for (int i = 1; i <= 3; i++) sm.AddGatherTypeN(sm.GetGatherType(i), sm.GetGatherTarget(i));
-            play.Do("frames 120");
+            // the won stage is not paused during its show
+            play.Do("frames 5", "click UI2DRoot/Camera/GameView/Pause", "frames 30");
+            Assert.DoesNotContain("PauseWindow(Clone)", play.Screen());
+            play.Do("frames 85");
             Assert.Equal((2, 0), (UIManager.GetInstance().CurrentView(), sm.StageMoves));
             Assert.Contains("TopBanner/Moves/MovesLabel (-250,310) 0", play.Screen());
             // the filled stars show once their scale-out effect lands
