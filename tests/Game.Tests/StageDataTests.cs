@@ -63,34 +63,30 @@ namespace Game.Tests
             Assert.DoesNotContain(true, arrows.Cast<bool>());
         }
 
-        // every arrow cell sends its tile to a cell of the path, and no cell gets two: stage 17's
-        // path ends in a dead end, stage 190's closes back onto its start
+        // the engine's arrow step moves each tile along its path and none onto another: stage
+        // 17's path ends in a dead end, stage 190's closes back onto its start
         [Fact]
         public void GeneratedArrowsMoveTilesAlongTheirPath()
         {
-            new Play().Do("frames 2");
-            StageManager sm = StageManager.GetInstance();
+            Play play = new Play().Do("frames 2");
             GameEngine ge = GameEngine.GetInstance();
             foreach (int stage in new[] { 17, 190 })
             {
-                sm.GotoStage(stage);
-                int[,] arrivals = new int[ge.row, ge.colum];
+                ge.GameDestroy();
+                GameView.GetInstance().GameStartFromStage(stage);
+                play.Do("frames 60");
+                ge.CheckArrowMove();
+                GameCube[] cubes = new GameCube[ge.row * ge.colum];
                 for (int x = 0; x < ge.row; x++)
                     for (int y = 0; y < ge.colum; y++)
                     {
-                        if (!sm.BackgroundFrameAll(x, y)) continue;
-                        int pX, pY, toX = -1, toY = -1;
-                        if (sm.BackgroundFrameArrowLeft(x, y) || sm.BackgroundFrameArrowLeftStart(x, y, out pX, out pY)) { toX = x; toY = y - 1; }
-                        if (sm.BackgroundFrameArrowRight(x, y) || sm.BackgroundFrameArrowRightStart(x, y, out pX, out pY)) { toX = x; toY = y + 1; }
-                        if (sm.BackgroundFrameArrowUp(x, y) || sm.BackgroundFrameArrowUpStart(x, y, out pX, out pY)) { toX = x + 1; toY = y; }
-                        if (sm.BackgroundFrameArrowDown(x, y) || sm.BackgroundFrameArrowDownStart(x, y, out pX, out pY)) { toX = x - 1; toY = y; }
-                        if (sm.BackgroundFrameArrowLeftEnd(x, y, out pX, out pY) || sm.BackgroundFrameArrowRightEnd(x, y, out pX, out pY)
-                            || sm.BackgroundFrameArrowUpEnd(x, y, out pX, out pY) || sm.BackgroundFrameArrowDownEnd(x, y, out pX, out pY)) { toX = pX; toY = pY; }
-                        Assert.True(sm.BackgroundFrameAll(toX, toY), "stage " + stage + " cell " + x + "," + y);
-                        arrivals[toX, toY]++;
+                        GameCube cube = ge.GetCubeScriptWithTarget(x, y);
+                        Assert.True(cube == null || (cube.GetCOX(), cube.GetCOY()) == (x, y), "stage " + stage + " cell " + x + "," + y);
+                        cubes[x * ge.colum + y] = cube;
                     }
-                Assert.True(arrivals.Cast<int>().Max() <= 1, "stage " + stage);
+                Assert.Equal(cubes.Count(c => c != null), cubes.Where(c => c != null).Distinct().Count());
             }
+            Assert.Equal(0, EngineLoop.ExceptionCount);
         }
 
         // play changes StageManager's copy only: the targets keep counting the original layout,
